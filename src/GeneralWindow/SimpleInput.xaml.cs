@@ -1,0 +1,36 @@
+using System.Windows;
+using System.Windows.Controls;
+
+namespace BRALEVAN.GeneralWindow
+{
+    /// <summary>
+    /// Interaction logic for SimpleInput.xaml
+    /// </summary>
+    public partial class SimpleInput : Window
+    {
+        public SimpleInput(string message)
+        {
+            InitializeComponent();
+            labelMessage.Content = message;
+        }
+
+        /// <summary>
+        /// Hide rather than Close lets the caller read tbValue afterwards. Cancel hides the window
+        /// without clearing the entered value.
+        /// </summary>
+        private void btnOK_Click(object sender, RoutedEventArgs e)
+        {
+            if (GlobalVariables.isNullOrEmpty(tbValue.Text))
+            {
+                MessageBox.Show("Invalid input", "Error");
+                return;
+            } 
+            this.Hide();
+        }
+
+        private void btnCancel_Click(object sender, RoutedEventArgs e)
+        {
+            this.Hide();
+        }
+    }
+}
