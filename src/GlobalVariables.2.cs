@@ -1,7 +1,6 @@
 #pragma warning restore CS1591
 using BRALEVAN.GeneralWindow;
 using BRALEVAN.MaestroService;
-using BRALEVAN.MaestroTreeView;
 using BRALEVAN.MetaData;
 using BRALEVAN.Support;
 using System;

@@ -5,7 +5,6 @@ using BRALEVAN.MetaData;
 using BRALEVAN.Support;
 using BRALEVAN.UserControls;
 using MahApps.Metro.IconPacks;
-using MahApps.Metro.IconPacks.Converter;
 using Microsoft.Win32;
 using System;
 using System.Collections.Generic;

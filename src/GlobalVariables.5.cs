@@ -1,4 +1,3 @@
-using AdonisUI.Controls;
 using MahApps.Metro.IconPacks;
 using System;
 using System.Data.Common;

@@ -1,7 +1,6 @@
 using BRALEVAN.MaestroService;
 using BRALEVAN.MetaData;
 using BRALEVAN.UserControls;
-using BRALEVAN.Windows;
 using MahApps.Metro.IconPacks;
 using Microsoft.Web.WebView2.Core;
 using Microsoft.Web.WebView2.Wpf;

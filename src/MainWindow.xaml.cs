@@ -3,7 +3,6 @@ using BRALEVAN.MaestroService;
 using BRALEVAN.MetaData;
 using BRALEVAN.Support;
 using BRALEVAN.UserControls;
-using BRALEVAN.Utils;
 using MaestroRPC;
 using System;
 using System.ComponentModel;

@@ -1,4 +1,3 @@
-using BRALEVAN.AgentControl;
 using System;
 using System.Collections.Generic;
 using System.Linq;

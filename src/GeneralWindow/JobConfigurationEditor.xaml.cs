@@ -1,9 +1,7 @@
 using Microsoft.Web.WebView2.Wpf;
 using MahApps.Metro.IconPacks;
-using BRALEVAN.Matrix;
 using BRALEVAN.MetaData;
 using BRALEVAN.UserControls;
-using BRALEVAN.EventLogger;
 using System.Text.Json;
 using System.Windows;
 using System.Windows.Controls;

@@ -1,6 +1,5 @@
 using BRALEVAN.MaestroService;
 using BRALEVAN.MetaData;
-using BRALEVAN.Resources;
 using BRALEVAN.Steps;
 using BRALEVAN.Steps.CommonTransform;
 using BRALEVAN.Steps.Pipeline;

@@ -1,5 +1,4 @@
 using BRALEVAN.MaestroService;
-using BRALEVAN.SharedFunctionality;
 using Microsoft.Web.WebView2.Core;
 using System;
 using System.Windows;

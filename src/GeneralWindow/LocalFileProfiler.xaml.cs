@@ -4,7 +4,6 @@ using Microsoft.Web.WebView2.Core;
 using Microsoft.Web.WebView2.Wpf;
 using System;
 using System.Collections.Generic;
-using BRALEVAN.Exports;
 using System.IO.Compression;
 using System.Net.NetworkInformation;
 using System.Reflection;
@@ -15,7 +14,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using BRALEVAN.MetaData;
-using BRALEVAN.Repository;
 using BRALEVAN.MaestroService;
 using BRALEVAN.UserControls;
 

@@ -7,10 +7,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 
-using BRALEVAN.META.DATA;
 using BRALEVAN.MetaData;
-using BRALEVAN.PROCESSES;
-using BRALEVAN.SnowFlake;
 using static BRALEVAN.GlobalVariables;
 
 using System.Xml.Serialization;

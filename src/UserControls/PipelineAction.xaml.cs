@@ -4,7 +4,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
-using static BRALEVAN.MetaData;
+using BRALEVAN.MetaData;
 using static BRALEVAN.GlobalVariables;
 using BRALEVAN.GeneralWindow;
 

@@ -1,4 +1,4 @@
-using static BRALEVAN.MetaData;
+using BRALEVAN.MetaData;
 using System.Windows;
 using System.Windows.Controls;
 

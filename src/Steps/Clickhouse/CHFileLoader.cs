@@ -4,8 +4,6 @@ using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
 using System.Xml;
-using sdkTalvonia;
-using BRALEVAN.Steps.Output;
 using BRALEVAN.MetaData;
 using BRALEVAN.Steps;
 using BRALEVAN.Steps.CommonTransform;

@@ -8,8 +8,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Xml;
-using static BRALEVAN.MetaData.GlobalConstant;
-using static BRALEVAN.MetaData.GlobalVariables;
+using static BRALEVAN.GlobalVariables;
 
 namespace BRALEVAN.Steps.Clickhouse {
     /// <summary>

@@ -10,10 +10,6 @@ using BRALEVAN.Steps.Common;
 using System.Xml;
 using BRALEVAN.MaestroService;
 using BRALEVAN.GeneralWindow;
-using BRALEVAN.ViewModel;
-using BRALEVAN.ViewModel.Widgets;
-using BRALEVAN.Model;
-using BRALEVAN.Messaging;
 
 namespace BRALEVAN.Steps.Common
 {

@@ -9,7 +9,6 @@ using System.Windows.Input;
 using System.Windows.Threading;
 using static BRALEVAN.GeneralWindow.MaestroMessageBox;
 using static BRALEVAN.MaestroService.MaestroServerRPC;
-using static BRALEVAN.MetaData.GenerateDDLWindow;
 
 namespace BRALEVAN.Steps.Common;
 /// <summary>

@@ -1,7 +1,6 @@
 using BRALEVAN.GeneralWindow;
 using BRALEVAN.UserControls;
 using BRALEVAN.Steps.CommonTransform;
-using BRALEVAN.Steps.QueryX;
 using BRALEVAN.Steps.Pipeline;
 using BRALEVAN.Steps.Spark;
 using System;

@@ -1,5 +1,4 @@
 using BRALEVAN;
-using BRALEVAN.Database;
 using BRALEVAN.GeneralWindow;
 using BRALEVAN.UserControls;
 using System;
@@ -10,7 +9,6 @@ using System.Text;
 using System.Windows;
 using System.Windows.Controls;
 using System.Xml;
-using static BRALEVAN.MetaData.ConnectionList;
 
 
 namespace BRALEVAN.Steps.Common

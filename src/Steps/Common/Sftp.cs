@@ -1,5 +1,4 @@
 using System;
-using BRALEVAN.Steps.Email;
 using BRALEVAN.UserControls;
 namespace BRALEVAN.Steps.Common;
 using System.Windows;

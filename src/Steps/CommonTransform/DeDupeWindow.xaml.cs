@@ -3,7 +3,6 @@ using System.Windows;
 using System.Windows.Controls;
 
 using BRALEVAN.UserControls;
-using BRALEVAN.Windows;
 namespace BRALEVAN.Steps.CommonTransform
 {
     /// <summary>

@@ -2,7 +2,6 @@ using System.Windows;
 using System.Windows.Controls;
 
 using BRALEVAN.UserControls;
-using BRALEVAN.Windows;
 using BRALEVAN.Steps.Common;
 
 namespace BRALEVAN.Steps.CommonTransform

@@ -6,21 +6,10 @@ using System.Windows;
 using System.Linq;
 using BRALEVAN.MetaData;
 using BRALEVAN.UserControls;
-using BRALEVAN.WindowsWPF;
-using BRALEVAN.WindowsWPF.SOAPWindows;
-using BRALEVAN.WindowsWPF.SFDCWindows;
-using BRALEVAN.WindowsWPF.SAPWindows;
-using BRALEVAN.WindowsWPF.KVWindows;
-using BRALEVAN.WindowsWPF.FBWindows;
 using BRALEVAN.Steps.Common;
 using BRALEVAN.Steps.CommonTransform;
-using BRALEVAN.Steps.AWS;
-using BRALEVAN.Steps.Sources;
-using BRALEVAN.Steps.Quickbooks;
 using BRALEVAN.Steps.Spark;
-using BRALEVAN.Steps.KV;
 using BRALEVAN.Steps.Snowflake;
-using BRALEVAN.MiscFunctions;
 
 namespace BRALEVAN.Steps.Firebolt
 {

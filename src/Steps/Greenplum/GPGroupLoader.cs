@@ -8,7 +8,6 @@ using System.Windows;
 using System.ServiceModel;
 using BRALEVAN.MetaData;
 using BRALEVAN.UserControls;
-using BRALEVAN.Steps.Aws;
 using BRALEVAN.GeneralWindow;
 using BRALEVAN.Steps.CommonTransform;
 

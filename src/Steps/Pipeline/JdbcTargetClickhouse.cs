@@ -1,5 +1,4 @@
 using BRALEVAN.MetaData;
-using BRALEVAN.Resources;
 using BRALEVAN.UserControls;
 using System;
 using System.Collections.Generic;

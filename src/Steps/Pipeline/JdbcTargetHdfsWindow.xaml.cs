@@ -1,6 +1,4 @@
 using BRALEVAN.GeneralWindow;
-using BRALEVAN.Interfaces;
-using BRALEVAN.Steps.Onstage;
 using System;
 using System.Collections.Generic;
 using System.Windows;

@@ -1,4 +1,3 @@
-using BRALEVAN.Child;
 using BRALEVAN.UserControls;
 using BRALEVAN.GeneralWindow;
 using System.Windows;

@@ -3,7 +3,6 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
-using BRALEVAN.Child;
 using BRALEVAN.UserControls;
 using BRALEVAN.GeneralWindow;
 using static BRALEVAN.GlobalVariables;

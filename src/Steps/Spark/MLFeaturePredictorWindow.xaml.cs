@@ -5,7 +5,6 @@ using System.Windows.Controls;
 using BRALEVAN.UserControls;
 using BRALEVAN.MetaData;
 using BRALEVAN.GeneralWindow;
-using BRALEVAN.Steps.CLF;
 
 namespace BRALEVAN.Steps.Spark
 {

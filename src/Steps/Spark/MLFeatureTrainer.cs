@@ -3,7 +3,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Xml;
 using BRALEVAN.UserControls;
-using GeneralTasks;
 using BRALEVAN.MetaData;
 
 namespace BRALEVAN.Steps.Spark

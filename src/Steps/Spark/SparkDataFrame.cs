@@ -3,7 +3,6 @@ using System.Xml;
 using System.Windows;
 using System.Windows.Controls;
 using BRALEVAN.UserControls;
-using BRALEVAN.Steps.Library;
 using BRALEVAN.MetaData;
 using BRALEVAN.GeneralWindow;
 

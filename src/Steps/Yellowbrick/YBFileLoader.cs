@@ -10,7 +10,6 @@ using System.Windows.Controls;
 
 using System.Xml;
 using BRALEVAN.Steps.Common;
-using BRALEVAN.WorkArea;
 
 
 namespace BRALEVAN.Steps.Yellowbrick
