@@ -134,10 +134,8 @@ namespace BRALEVAN.GeneralWindow
                 foreach (string item in listJobs.Items)
                 {
                     JobItem jobItem = MainWindow.getJobItem(item);
-                    // The item is loaded with jobName, the workflow the dialog was opened for, and
-                    // not with item.
-                    jobItem.loadLazy(jobName);
-                    jobItem.loadConfirm(jobName);
+                    jobItem.loadLazy(item);
+                    jobItem.loadConfirm(item);
                     // Only workflows whose platform matches the original platform are changed. The
                     // others in the list are backed up but not counted or edited.
                     if (jobItem.PLATFORM_UID.Equals(tbSrcPlatform.Text))

@@ -128,6 +128,7 @@ namespace BRALEVAN.Steps
                 GlobalVariables.match(jobItem.jobType, "POSTGRES") ||
                 GlobalVariables.match(jobItem.jobType, "GREENPLUM") ||
                 GlobalVariables.match(jobItem.jobType, "SNOWFLAKE") ||
+                GlobalVariables.match(jobItem.jobType, "SQLWAREHOUSE") ||
                 GlobalVariables.match(jobItem.jobType, "SYNAPSE") ||
                 GlobalVariables.match(jobItem.jobType, "YELLOWBRICK") ||
                 GlobalVariables.match(jobItem.jobType, "DASHDB") ||
@@ -221,6 +222,9 @@ namespace BRALEVAN.Steps
             {
                 if (GlobalVariables.match(step_type, "ONSTAGEGROUP")) /* matched /Matcher tool/ */
                     return new Firebolt.FBGroupLoader(canvas, step_type, xLocation, yLocation);
+
+                if (GlobalVariables.match(step_type, "S32FIRESCHEMA")) /* matched /Matcher tool/ */
+                    return new S32Schema.S32FireSchema(canvas, step_type, xLocation, yLocation);
             }
 
             /* DASHDBFARM AND DB2==DASHDB */
@@ -319,6 +323,9 @@ namespace BRALEVAN.Steps
                 /* Synapse group loading uses Spark */
                 if (GlobalVariables.match(step_type, "ONSTAGEGROUP")) /* matched /Matcher tool/ */
                     return new Spark.SparkGroupLoader(canvas, step_type, xLocation, yLocation);
+
+                if (GlobalVariables.match(step_type, "SYNAPSEPROFILELOADER")) /* matched /Matcher tool/ */
+                    return new S32Schema.SynapseProfileLoader(canvas, step_type, xLocation, yLocation);
             }
 
             /* SPARKSQL steps */
@@ -600,6 +607,9 @@ namespace BRALEVAN.Steps
             {
                 if (GlobalVariables.match(step_type, "ONSTAGEGROUP")) /* matched /Matcher tool/ */
                     return new Firebolt.FBGroupLoader(canvas, ref doc, stepNode);
+
+                if (GlobalVariables.match(step_type, "S32FIRESCHEMA")) /* matched /Matcher tool/ */
+                    return new S32Schema.S32FireSchema(canvas, ref doc, stepNode);
             }
 
             /* DASHDBFARM AND DB2==DASHDB */
@@ -691,6 +701,9 @@ namespace BRALEVAN.Steps
                 /* Synapse group loading uses Spark */
                 if (GlobalVariables.match(step_type, "ONSTAGEGROUP")) /* matched /Matcher tool/ */
                     return new Spark.SparkGroupLoader(canvas, ref doc, stepNode);
+
+                if (GlobalVariables.match(step_type, "SYNAPSEPROFILELOADER")) /* matched /Matcher tool/ */
+                    return new S32Schema.SynapseProfileLoader(canvas, ref doc, stepNode);
             }
 
             /* SPARKSQL */
