@@ -1380,6 +1380,15 @@ namespace MaestroRPC
         
         [System.ServiceModel.OperationContractAttribute(Action="http://provider.messaging.maestro.org/MaestroMeta/setIntegratorConfigJsonRequest", ReplyAction="http://provider.messaging.maestro.org/MaestroMeta/setIntegratorConfigJsonResponse")]
         System.Threading.Tasks.Task<setIntegratorConfigJsonResponse> setIntegratorConfigJsonAsync(setIntegratorConfigJsonRequest request);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://provider.messaging.maestro.org/MaestroMeta/getLineageGraphUrlRequest", ReplyAction="http://provider.messaging.maestro.org/MaestroMeta/getLineageGraphUrlResponse")]
+        [System.ServiceModel.FaultContractAttribute(typeof(System.Exception), Action="http://provider.messaging.maestro.org/MaestroMeta/getLineageGraphUrl/Fault/Exception", Name="Exception")]
+        [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
+        [return: System.ServiceModel.MessageParameterAttribute(Name="return")]
+        getLineageGraphUrlResponse getLineageGraphUrl(getLineageGraphUrlRequest request);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://provider.messaging.maestro.org/MaestroMeta/getLineageGraphUrlRequest", ReplyAction="http://provider.messaging.maestro.org/MaestroMeta/getLineageGraphUrlResponse")]
+        System.Threading.Tasks.Task<getLineageGraphUrlResponse> getLineageGraphUrlAsync(getLineageGraphUrlRequest request);
     }
 }
 
