@@ -1,4 +1,5 @@
 using System.Windows;
+using BRALEVAN.Support;
 
 namespace BRALEVAN
 {
@@ -7,5 +8,11 @@ namespace BRALEVAN
     /// </summary>
     public partial class App : Application
     {
+        protected override void OnStartup(StartupEventArgs e)
+        {
+            // The step buttons take their brushes from the theme, so one is set before any window.
+            ThemeManager.Apply(AppTheme.System);
+            base.OnStartup(e);
+        }
     }
 }
