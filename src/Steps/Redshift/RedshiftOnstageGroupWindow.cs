@@ -14,7 +14,7 @@ namespace BRALEVAN.Steps.Redshift
 {
 	public partial class RedshiftOnstageGroupWindow : Window
 	{
-		private RedshiftOnstageGroup step;
+		private RSGroupLoader step;
 
 		public bool okPressed;
 
@@ -22,7 +22,7 @@ namespace BRALEVAN.Steps.Redshift
 
 		public ObservableCollection<OnstageRecord> lstTarget;
 
-		public RedshiftOnstageGroupWindow(RedshiftOnstageGroup step_item)
+		public RedshiftOnstageGroupWindow(RSGroupLoader step_item)
 		{
 			InitializeComponent();
 			GlobalVariables.ApplyStepWindowIcon(this);
