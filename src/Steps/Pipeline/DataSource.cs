@@ -321,7 +321,7 @@ namespace BRALEVAN.Steps.Pipeline
 
                 // The agent reply is expected to carry the whole column listing as
                 // newline-separated text in its first data entry.
-                AgentMessage retObj = GlobalVariables.runMetaCommand(getJobWindow(), agentArg, getJobWindow().getPlatformConnectionId(this));
+                MetaResponse retObj = GlobalVariables.runMetaCommand(getJobWindow(), agentArg, getJobWindow().getPlatformConnectionId(this));
                 string[] lines = retObj.data[0].Split('\n');
                 // Every split piece becomes a column, including an empty piece left by a trailing
                 // newline.

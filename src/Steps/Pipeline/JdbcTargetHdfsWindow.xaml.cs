@@ -192,7 +192,7 @@ namespace BRALEVAN.Steps.Pipeline
                 arg.addArg("meta_type", "org.maestro.meta.service.commands.GetSparkColumnNames");
                 arg.addArg("file_name", tbTargetPath.Text);
 
-                MetaCommandResult result = GlobalVariables.runMetaCommand(step.getJobWindow(), arg, step.getJobWindow().getPlatformConnectionId(step));
+                MetaResponse result = GlobalVariables.runMetaCommand(step.getJobWindow(), arg, step.getJobWindow().getPlatformConnectionId(step));
 
                 foreach (string data in result.data)
                 {

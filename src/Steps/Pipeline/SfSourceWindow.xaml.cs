@@ -282,7 +282,7 @@ namespace BRALEVAN.Steps.Pipeline
                 agentArg.addArg("meta_type", "org.maestro.meta.service.commands.GetOnstageColumns");
                 agentArg.addArg("connection_id", GlobalVariables.getSelectedComboValue(cbSourceConnection));
                 agentArg.addArg("objectPath", tbSourceTable.Text.Trim());
-                GenericServiceResponse respMeta;
+                MetaResponse respMeta;
                 respMeta = GlobalVariables.runMetaCommand(step.getJobWindow(), agentArg, step.getJobWindow().getPlatformConnectionId(step));
                 // The response is one text blob with one column per line. Only data[0] is read.
                 string[] lines = respMeta.data[0].Split('\n');
@@ -439,7 +439,7 @@ namespace BRALEVAN.Steps.Pipeline
                 agentArg.addArg("meta_type", "org.maestro.meta.service.commands.GetDataGrid");
                 agentArg.addArg("connection_id", GlobalVariables.getSelectedComboValue(cbSourceConnection));
                 agentArg.addArg("objectPath", tbSourceTable.Text.Trim());
-                GenericServiceResponse respMeta;
+                MetaResponse respMeta;
                 respMeta = GlobalVariables.runMetaCommand(step.getJobWindow(), agentArg, step.getJobWindow().getPlatformConnectionId(step));
                 // Preview data is parsed as newline rows and comma fields. The final true argument
                 // is passed to TableMatrix as its own option.
