@@ -134,7 +134,7 @@ namespace BRALEVAN.GeneralWindow
                 // Each result line is expected as "name,id" with each field Base64 encoded; a line
                 // without a comma throws IndexOutOfRangeException, which is a SystemException, so
                 // the rest of the lines are skipped and only the rows read so far are returned.
-                List<String> lstData = MaestroServerRPC.client.getQueryResult64(MaestroServerRPC.TOKEN, MaestroServerRPC.MUSER, "ABC", "default", sql);
+                List<String> lstData = MaestroServerRPC.client.getQueryResult64(MaestroServerRPC.TOKEN, MaestroServerRPC.MUSER, "ABC", "default", sql).ToList();
                 foreach (string s in lstData)
                 {
                     String[] pieces = s.Split(',');

@@ -117,7 +117,7 @@ namespace BRALEVAN.GeneralWindow
         {
             try
             {
-                List<string> dataInfo = GlobalVariables.getQueryTupleList("ABC", "sqlmaestro", "select connection_name from public.t_jdbc order by upper(connection_name)");
+                List<string> dataInfo = GlobalVariables.getQueryTupleList("ABC", "sqlmaestro", "select connection_name from public.t_jdbc order by upper(connection_name)").ToList();
                 foreach (string data in dataInfo)
                 {
                     cbSourceConnection.Items.Add(data);

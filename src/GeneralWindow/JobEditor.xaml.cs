@@ -1271,7 +1271,7 @@ namespace BRALEVAN.GeneralWindow
             // The id is joined to LOCAL_WORKFLOW_DIR with "_" rather than placed inside the
             // folder: directory D and id 7 give D_7.initializeFunctions.txt. The cache is keyed by
             // platform connection id, so jobs sharing an id share the file.
-            string cacheFile = GeneralWindow.MainWindow.LOCAL_WORKFLOW_DIR + "_" + getPlatformConnectionId(null) + ".initializeFunctions.txt";
+            string cacheFile = MainWindow.LOCAL_WORKFLOW_DIR + "_" + getPlatformConnectionId(null) + ".initializeFunctions.txt";
 
             try
             {
@@ -1319,7 +1319,7 @@ namespace BRALEVAN.GeneralWindow
 
         private bool initializeUdf()
         {
-            string cacheFile = GeneralWindow.MainWindow.LOCAL_WORKFLOW_DIR + "_" + getPlatformConnectionId(null) + ".initializeUdf.txt";
+            string cacheFile = MainWindow.LOCAL_WORKFLOW_DIR + "_" + getPlatformConnectionId(null) + ".initializeUdf.txt";
 
             try
             {
@@ -1634,7 +1634,7 @@ namespace BRALEVAN.GeneralWindow
                         // Overrides are written only when the dialog has some. A failed write asks
                         // the user before running with the normally calculated values.
                         if (runtimeDialog.hasOverrides() &&
-                            !GlobalVariables.writeRunVariableOverrides(this.jobItem.jobName, runtimeDialog.getOverrides()))
+                            !GlobalVariables.writeRunVariableOverrides(this.jobItem.jobName, runtimeDialog.getOverrides(), 30))
                         {
                             if (MessageBox.Show(
                                 "The run-variable override file could not be written to the server, so this run would use the normally-calculated values.\n\nRun anyway?",

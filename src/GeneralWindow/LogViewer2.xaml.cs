@@ -97,7 +97,7 @@ namespace BRALEVAN.GeneralWindow
             {
                 GlobalVariables.CURSOR_BUSY();
 
-                TableMatrix n = getAbcTableMatrix("select batch_cycle_nm, batch_cycle_id from batch_cycle order by lower(batch_cycle_nm)");
+                TableMatrix n = getAbcTableMatrix("select batch_cycle_nm, batch_cycle_id from batch_cycle order by lower(batch_cycle_nm)", false);
 
                 // Row 0 is skipped here and in every query loop in this window. Data is read from
                 // row 1.
@@ -118,7 +118,7 @@ namespace BRALEVAN.GeneralWindow
             catch (Exception ex)
             {
                 GlobalVariables.CURSOR_ACTIVE();
-                GlobalVariables.MaestroMessageBox.Show("Error", ex, this);
+                MaestroMessageBox.Show("Error", ex, this);
             }
 
             GlobalVariables.CURSOR_ACTIVE();
@@ -168,7 +168,7 @@ namespace BRALEVAN.GeneralWindow
                 TableMatrix a = getAbcTableMatrix("select batch_run_num,batch_status_cd," +
                     "to_char(batch_run_start_ts,'MON-DD-YY HH24:MI') as started," +
                     "to_char(batch_run_end_ts,'MON-DD-YY HH24:MI') as ended from batch_cycle_run " +
-                    "where batch_cycle_id=" + batch_id + " order by batch_run_num desc limit 300");
+                    "where batch_cycle_id=" + batch_id + " order by batch_run_num desc limit 300", false);
 
                 for (int i = 1; i < a.rowCount; i++)
                 {
@@ -184,7 +184,7 @@ namespace BRALEVAN.GeneralWindow
             catch (Exception ex)
             {
                 GlobalVariables.CURSOR_ACTIVE();
-                GlobalVariables.MaestroMessageBox.Show("Error", ex, this);
+                MaestroMessageBox.Show("Error", ex, this);
             }
             GlobalVariables.CURSOR_ACTIVE();
 
@@ -225,7 +225,7 @@ namespace BRALEVAN.GeneralWindow
 
                             "select step_type, upper(metrics_object) as metrics_object, metrics_type, metrics_value, metrics_run_detail, updated_ts, ordinal as log_order " +
                             "from metrics.data_quality_metrics where run_number=" + xrunNumber +
-                            " order by 2,7", bRemoveDuplicateColumnName: true);
+                            " order by 2,7", true);
 
                     dgRuntimeMetrics.ItemsSource = dqm.getDataTableUpperNice().DefaultView;
 
@@ -239,7 +239,7 @@ namespace BRALEVAN.GeneralWindow
                        $"to_char(end_ts,'MON-DD-YY HH24:MI') as ended, " +
                        $"cast( (extract(epoch from end_ts) - extract(epoch from start_ts))/60.0 as numeric(20,2)) as duration " +
 
-                       $"from t_step_status where batch_run_num={xrunNumber} and job_id=" + jobId + " order by update_ts");
+                       $"from t_step_status where batch_run_num={xrunNumber} and job_id=" + jobId + " order by update_ts", false);
                     
 
                     for (int i = 1; i < a.rowCount; i++)
@@ -324,7 +324,7 @@ namespace BRALEVAN.GeneralWindow
                         $"to_char(start_ts,'MON-DD-YY HH24:MI') as started, " +
                         $"to_char(end_ts,'MON-DD-YY HH24:MI') as ended, " +
                         $"cast( (extract(epoch from end_ts) - extract(epoch from start_ts))/60.0 as numeric(20,2)) as duration " +
-                   $"from t_step_status where batch_run_num={selected.runNumber} and job_id=" + jobId + " order by update_ts");
+                   $"from t_step_status where batch_run_num={selected.runNumber} and job_id=" + jobId + " order by update_ts", false);
 
 
 
@@ -377,7 +377,7 @@ namespace BRALEVAN.GeneralWindow
 
                 GlobalVariables.CURSOR_BUSY();
                 TableMatrix a = getAbcTableMatrix("select log_ordinal, log_is_error, log_message, log_message_stack, affected_rows, affected_size_bytes, to_char(log_ts,'YYYY-MM-DD HH24:MI:SS') " +
-                    $"from t_step_run_detail where batch_run_num={node.runNumber} and job_id={node.jobID} and step_id = {node.stepID} order by log_ts limit 10000");
+                    $"from t_step_run_detail where batch_run_num={node.runNumber} and job_id={node.jobID} and step_id = {node.stepID} order by log_ts limit 10000", false);
 
                 for (int i = 1; i < a.rowCount; i++)
                 {

@@ -93,8 +93,7 @@ namespace BRALEVAN.GeneralWindow
             try
             {
                 GlobalVariables.CURSOR_BUSY();
-                string result = MaestroService.MaestroServerRPC.client.runLocalShellGetCompressedResult(MaestroService.MaestroServerRPC.TOKEN, MaestroService.MaestroServerRPC.MUSER, "ls -1 $MAESTRO_ENGINE_HOME/server/pgsql/metadata/integrators/ml_feature_transform | sort");
-                result = GlobalVariables.zipUnCompress(result);
+                string result = GlobalVariables.zipUnCompress(MaestroService.MaestroServerRPC.client.runLocalShellGetCompressedResult(MaestroService.MaestroServerRPC.TOKEN, MaestroService.MaestroServerRPC.MUSER, "ls -1 $MAESTRO_ENGINE_HOME/server/pgsql/metadata/integrators/ml_feature_transform | sort"));
                 string[] transTemplates = result.Split('\n');
                 foreach (string transform in transTemplates)
                 {
@@ -130,8 +129,7 @@ namespace BRALEVAN.GeneralWindow
                 GlobalVariables.CURSOR_BUSY();
                 // Cleared first so switching type replaces the rows instead of appending to them.
                 listParameters.Items.Clear();
-                string result = MaestroService.MaestroServerRPC.client.runLocalShellGetCompressedResult(MaestroService.MaestroServerRPC.TOKEN, MaestroService.MaestroServerRPC.MUSER, "cat $MAESTRO_ENGINE_HOME/server/pgsql/metadata/integrators/ml_feature_transform/" + shellQuote(GlobalVariables.getSelectedComboValue(cbTransType)));
-                result = GlobalVariables.zipUnCompress(result);
+                string result = GlobalVariables.zipUnCompress(MaestroService.MaestroServerRPC.client.runLocalShellGetCompressedResult(MaestroService.MaestroServerRPC.TOKEN, MaestroService.MaestroServerRPC.MUSER, "cat $MAESTRO_ENGINE_HOME/server/pgsql/metadata/integrators/ml_feature_transform/" + shellQuote(GlobalVariables.getSelectedComboValue(cbTransType))));
                 string[] res = result.Split('\n');
 
                 foreach (string line in res)

@@ -93,8 +93,7 @@ namespace BRALEVAN.GeneralWindow
             try
             {
                 GlobalVariables.CURSOR_BUSY();
-                string result = MaestroService.MaestroServerRPC.client.runLocalShellGetCompressedResult(MaestroService.MaestroServerRPC.TOKEN, MaestroService.MaestroServerRPC.MUSER, "ls -1 $MAESTRO_ENGINE_HOME/server/pgsql/metadata/integrators/ml_templates | sort");
-                result = GlobalVariables.zipUnCompress(result);
+                string result = GlobalVariables.zipUnCompress(MaestroService.MaestroServerRPC.client.runLocalShellGetCompressedResult(MaestroService.MaestroServerRPC.TOKEN, MaestroService.MaestroServerRPC.MUSER, "ls -1 $MAESTRO_ENGINE_HOME/server/pgsql/metadata/integrators/ml_templates | sort"));
                 string[] models = result.Split('\n');
                 foreach (string mod in models)
                 {
@@ -129,8 +128,7 @@ namespace BRALEVAN.GeneralWindow
                 // Clearing first makes a type change replace the parameter rows rather than add to
                 // them.
                 listParameters.Items.Clear();
-                string result = MaestroService.MaestroServerRPC.client.runLocalShellGetCompressedResult(MaestroService.MaestroServerRPC.TOKEN, MaestroService.MaestroServerRPC.MUSER, "cat $MAESTRO_ENGINE_HOME/server/pgsql/metadata/integrators/ml_templates/" + shellQuote(GlobalVariables.getSelectedComboValue(cbModelType)));
-                result = GlobalVariables.zipUnCompress(result);
+                string result = GlobalVariables.zipUnCompress(MaestroService.MaestroServerRPC.client.runLocalShellGetCompressedResult(MaestroService.MaestroServerRPC.TOKEN, MaestroService.MaestroServerRPC.MUSER, "cat $MAESTRO_ENGINE_HOME/server/pgsql/metadata/integrators/ml_templates/" + shellQuote(GlobalVariables.getSelectedComboValue(cbModelType))));
                 string[] res = result.Split('\n');
 
                 foreach (string line in res)

@@ -1,3 +1,4 @@
+using System;
 using BRALEVAN.MetaData;
 using System.Windows;
 using System.Windows.Controls;

@@ -66,7 +66,7 @@ namespace BRALEVAN.GeneralWindow
             }
             catch (SystemException ex)
             {
-                _ = MaestroMessageBox.Show("Error", ex, this);
+                MaestroMessageBox.Show("Error", ex, this);
             }
         }
 

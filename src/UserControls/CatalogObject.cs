@@ -1,5 +1,6 @@
 using BRALEVAN.MaestroService;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Controls;
 using System.Windows.Input;
 
@@ -79,7 +80,7 @@ namespace BRALEVAN.UserControls
 
                         // Names are compared case-insensitively through upper() on both sides, so
                         // catalog "Sales" matches rows stored as "SALES".
-                        List<string> tables = GlobalVariables.getQueryValueTupleList("select schema_name from public.t_jdbc_schema where upper(driver_name)=upper('" + sqlText(driverName) + "') and upper(database_name)=upper('" + sqlText(catalogValue) + "') order by 1");
+                        List<string> tables = GlobalVariables.getQueryValueTupleList("select schema_name from public.t_jdbc_schema where upper(driver_name)=upper('" + sqlText(driverName) + "') and upper(database_name)=upper('" + sqlText(catalogValue) + "') order by 1").ToList();
                         foreach (string value in tables)
                         {
                             // Each child copies the job, mode, connection and driver so that it
@@ -113,7 +114,7 @@ namespace BRALEVAN.UserControls
                         ((ItemsControl)this).Items.Clear();
 
                         //tables
-                        List<string> tables = GlobalVariables.getQueryValueTupleList("select table_name from public.t_jdbc_table where upper(driver_name)=upper('" + sqlText(driverName) + "') and upper(database_name)=upper('" + sqlText(catalogValue) + "') and upper(schema_name)=upper('" + sqlText(schemaValue) + "') order by 1");
+                        List<string> tables = GlobalVariables.getQueryValueTupleList("select table_name from public.t_jdbc_table where upper(driver_name)=upper('" + sqlText(driverName) + "') and upper(database_name)=upper('" + sqlText(catalogValue) + "') and upper(schema_name)=upper('" + sqlText(schemaValue) + "') order by 1").ToList();
                         foreach (string value in tables)
                         {
                             CatalogObject catalog = new CatalogObject(jobType, selectionMode, connectionName, is_catalog: false, is_schema: false, is_table: true, is_view: false, driverName);
@@ -157,7 +158,7 @@ namespace BRALEVAN.UserControls
                     // all other job types use the MPP lookup, which also receives jobType.
                     if (GlobalVariables.match(jobType, "onstage"))
                     {
-                        List<string> tables = MaestroServerRPC.client.getOnstageSchemaNames(MaestroServerRPC.TOKEN, MaestroServerRPC.MUSER, connectionName, catalogValue);
+                        List<string> tables = MaestroServerRPC.client.getOnstageSchemaNames(MaestroServerRPC.TOKEN, MaestroServerRPC.MUSER, connectionName, catalogValue).ToList();
                         foreach (string value in tables)
                         {
                             CatalogObject catalog = new CatalogObject(jobType, selectionMode, connectionName, is_catalog: false, is_schema: true, is_table: false, is_view: false, driverName);
@@ -171,7 +172,7 @@ namespace BRALEVAN.UserControls
                     }
                     else
                     {
-                        List<string> tables = MaestroServerRPC.client.getMppSchemaNames(MaestroServerRPC.TOKEN, MaestroServerRPC.MUSER, connectionName, jobType, catalogValue);
+                        List<string> tables = MaestroServerRPC.client.getMppSchemaNames(MaestroServerRPC.TOKEN, MaestroServerRPC.MUSER, connectionName, jobType, catalogValue).ToList();
                         foreach (string value in tables)
                         {
                             CatalogObject catalog = new CatalogObject(jobType, selectionMode, connectionName, is_catalog: false, is_schema: true, is_table: false, is_view: false, driverName);
@@ -205,7 +206,7 @@ namespace BRALEVAN.UserControls
 
                     if (GlobalVariables.match(jobType, "onstage"))
                     {
-                        List<string> tables = MaestroServerRPC.client.getOnstageTableNames(MaestroServerRPC.TOKEN, MaestroServerRPC.MUSER, connectionName, catalogValue, schemaValue);
+                        List<string> tables = MaestroServerRPC.client.getOnstageTableNames(MaestroServerRPC.TOKEN, MaestroServerRPC.MUSER, connectionName, catalogValue, schemaValue).ToList();
                         foreach (string value in tables)
                         {
                             CatalogObject catalog = new CatalogObject(jobType, selectionMode, connectionName, is_catalog: false, is_schema: false, is_table: true, is_view: false, driverName);
@@ -220,7 +221,7 @@ namespace BRALEVAN.UserControls
                     }
                     else
                     {
-                        List<string> tables = MaestroServerRPC.client.getMppTableNames(MaestroServerRPC.TOKEN, MaestroServerRPC.MUSER, connectionName, jobType, catalogValue, schemaValue);
+                        List<string> tables = MaestroServerRPC.client.getMppTableNames(MaestroServerRPC.TOKEN, MaestroServerRPC.MUSER, connectionName, jobType, catalogValue, schemaValue).ToList();
                         foreach (string value in tables)
                         {
                             CatalogObject catalog = new CatalogObject(jobType, selectionMode, connectionName, is_catalog: false, is_schema: false, is_table: true, is_view: false, driverName);

@@ -31,7 +31,7 @@ namespace BRALEVAN.Steps.Common
             {
                 // A failure loading the general connections is reported, but the dialog still
                 // opens.
-                List<string> conns = GlobalVariables.getQueryValueTupleList("select connection_name from public.t_connection_general order by 1");
+                List<string> conns = GlobalVariables.getQueryValueTupleList("select connection_name from public.t_connection_general order by 1").ToList();
                 foreach(string conn in conns)
                 {
                     cbConnection.Items.Add(conn);
@@ -46,7 +46,7 @@ namespace BRALEVAN.Steps.Common
             try
             {
                 // The second list is optional; if its query fails, it is silently left out.
-                List<string> connsQX = GlobalVariables.getQueryValueTupleList("select connection_nm from connection2 where connection_type_cd='H' order by 1");
+                List<string> connsQX = GlobalVariables.getQueryValueTupleList("select connection_nm from connection2 where connection_type_cd='H' order by 1").ToList();
                 foreach (string conn in connsQX)
                 {
                     cbConnection.Items.Add(conn);

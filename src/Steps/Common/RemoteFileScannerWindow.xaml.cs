@@ -31,13 +31,13 @@ namespace BRALEVAN.Steps.Common
             try
             {
                 // LOCALFS connections are left out, so only remote connections can be picked.
-                List<string> connections = GlobalVariables.getQueryValueTupleList("select connection_name from public.t_connection_general where connection_type_name!='LOCALFS' order by 1");
+                List<string> connections = GlobalVariables.getQueryValueTupleList("select connection_name from public.t_connection_general where connection_type_name!='LOCALFS' order by 1").ToList();
                 foreach (string s in connections)
                     cbConnection.Items.Add(s);
             }
             catch (SystemException ex)
             {
-                _ = MaestroMessageBox.Show("Error", "Failed to load connection list", ex.Message, ex.StackTrace, this);
+                MaestroMessageBox.Show("Error", "Failed to load connection list", ex.Message, ex.StackTrace, this);
             }
             // Runs even if loading failed; with an empty list no entry is selected and Save will
             // refuse.
@@ -106,7 +106,7 @@ namespace BRALEVAN.Steps.Common
             }
             catch (SystemException ex)
             {
-                _ = MaestroMessageBox.Show("Error", ex, this);
+                MaestroMessageBox.Show("Error", ex, this);
             }
         }
 

@@ -346,7 +346,7 @@ public partial class ExaGroupLoaderWindow : Window
                     GlobalVariables.CURSOR_BUSY();
                     keyColumns.Clear();
                     watermarkColumns.Clear();
-                    foreach (SmartColumn smartColumn in GlobalVariables.getOnstageIntegratorColumnNamesFromTableTemplate(this.step.getJobType(), GlobalVariables.getSelectedComboValue((ComboBox)this.cbSourceConnection), this.tbSourceCatalog.Text.Trim(), this.tbSourceSchema.Text.Trim(), ((GroupBox)onstageRecord.grpName).Header.ToString(), "SELECT * FROM $TARGET $LIMIT_EXPRESSION"))
+                    foreach (SmartColumn smartColumn in GlobalVariables.getOnstageIntegratorColumnNamesFromTableTemplate(this.step.getJobType(), GlobalVariables.getSelectedComboValue((ComboBox)this.cbSourceConnection), this.tbSourceCatalog.Text.Trim(), this.tbSourceSchema.Text.Trim(), (onstageRecord.grpName).Header.ToString(), "SELECT * FROM $TARGET $LIMIT_EXPRESSION"))
                     {
                         // The first TIMESTAMP column becomes the default watermark, but only when
                         // the watermark field is still empty.

@@ -34,7 +34,7 @@ namespace BRALEVAN.Steps.Pipeline
             {
                 // If the query fails, the combo stays empty and a message is shown. Selecting the
                 // saved connection below then finds nothing to match.
-                List<string> l = GlobalVariables.getQueryValueTupleList("select connection_name from t_connection_general order by 1");
+                List<string> l = GlobalVariables.getQueryValueTupleList("select connection_name from t_connection_general order by 1").ToList();
                 foreach (string n in l)
                 {
                     this.cbSourceConnection.Items.Add(n);

@@ -52,7 +52,7 @@ namespace BRALEVAN.Steps.Pipeline
             cbSourceConnectionRef.Items.Clear();
             try
             {
-                List<string> connectionList = GlobalVariables.getQueryValueTupleList("select connection_name from t_jdbc order by 1");
+                List<string> connectionList = GlobalVariables.getQueryValueTupleList("select connection_name from t_jdbc order by 1").ToList();
                 foreach (string c in connectionList)
                 {
                     cbSourceConnection.Items.Add(c);

@@ -28,7 +28,7 @@ namespace BRALEVAN.Steps.Pipeline
             try
             {
                 string query = "select connection_name from t_jdbc where jdbc_driver_jar = 'MPP_Driver_Exasol_JDBC.jar' order by 1";
-                List<string> lstValues = GlobalVariables.getQueryValueTupleList(query);
+                List<string> lstValues = GlobalVariables.getQueryValueTupleList(query).ToList();
                 foreach (var item in lstValues)
                 {
                     cbConnection.Items.Add(item);

@@ -327,7 +327,7 @@ namespace BRALEVAN.Steps.Pipeline
 			try
 			{
 				this.cbBlobConnection.Items.Clear();
-				List<string> c = GlobalVariables.getQueryValueTupleList("select connection_name from public.t_connection_general where connection_type_name = 'AZURE BLOB'");
+				List<string> c = GlobalVariables.getQueryValueTupleList("select connection_name from public.t_connection_general where connection_type_name = 'AZURE BLOB'").ToList();
 				foreach (string item in c)
 				{
 					this.cbBlobConnection.Items.Add(item);

@@ -101,7 +101,7 @@ namespace BRALEVAN.Steps.S32Schema
             try
             {
                 List<String> cliconns = GlobalVariables.getQueryValueTupleList(
-                    "select connection_name from public.t_connection_general where connection_type_name in ('AWS S3','AZURE BLOB') order by 1");
+                    "select connection_name from public.t_connection_general where connection_type_name in ('AWS S3','AZURE BLOB') order by 1").ToList();
                 foreach (String tup in cliconns)
                 {
                     cbCliConnection.Items.Add(tup);
@@ -216,7 +216,7 @@ namespace BRALEVAN.Steps.S32Schema
             try
             {
                 listAvailableProfiles.Items.Clear();
-                List<String> listStr = GlobalVariables.getQueryValueTupleList(query);
+                List<String> listStr = GlobalVariables.getQueryValueTupleList(query).ToList();
                 foreach (String str in listStr)
                 {
                     listAvailableProfiles.Items.Add(str);
@@ -363,7 +363,7 @@ namespace BRALEVAN.Steps.S32Schema
                                 + escapeSql(spark.sourceConnection) + "' and data_object_path='"
                                 + escapeSql(rec.getDataObjectPath()) + "' order by updated_ts";
                             step.getJobWindow().info(this.query);
-                            List<String> listStr = GlobalVariables.getQueryValueTupleList(this.query);
+                            List<String> listStr = GlobalVariables.getQueryValueTupleList(this.query).ToList();
                             foreach (String str in listStr)
                             {
                                 listAvailableProfiles.Items.Add(str);

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows;
 using BRALEVAN.GeneralWindow;
 using System.Windows.Controls;
@@ -66,7 +67,7 @@ namespace BRALEVAN.Steps.Spark
             try
             {
                 tbTransType.Items.Clear();
-                List<String> list = GlobalVariables.getQueryValueTupleList("select distinct trans_type from public.ml_feature_transformation where trans_parameters not like '%input.count,MQ==%' or trans_parameters not like '%output.count,MQ==%' order by 1");
+                List<String> list = GlobalVariables.getQueryValueTupleList("select distinct trans_type from public.ml_feature_transformation where trans_parameters not like '%input.count,MQ==%' or trans_parameters not like '%output.count,MQ==%' order by 1").ToList();
                 foreach (String str in list)
                 {
                     tbTransType.Items.Add(str);
@@ -92,7 +93,7 @@ namespace BRALEVAN.Steps.Spark
             try
             {
                 tbTransName.Items.Clear();
-                List<String> list = GlobalVariables.getQueryValueTupleList("select trans_name from public.ml_feature_transformation where trans_type='" + sqlLiteral(GlobalVariables.getSelectedComboValue(tbTransType)) + "'");
+                List<String> list = GlobalVariables.getQueryValueTupleList("select trans_name from public.ml_feature_transformation where trans_type='" + sqlLiteral(GlobalVariables.getSelectedComboValue(tbTransType)) + "'").ToList();
                 foreach (String str in list)
                 {
                     tbTransName.Items.Add(str);
