@@ -8,7 +8,7 @@ namespace BRALEVAN.Steps.Common
 {
     /// <summary>
     /// Step that runs one control test defined in the control test designer. It stores the test id
-    /// with its name and type code, named as in ControlTestMeta.
+    /// with its name and type code in a controlTestStepMeta node.
     /// </summary>
     public class ControlTest : StepItem
     {
@@ -29,17 +29,20 @@ namespace BRALEVAN.Steps.Common
 
         public override bool initStepDetail(XmlNode stepDetailNode)
         {
-            control_test_id = stepDetailNode["control_test_id"].InnerText;
-            control_test_nm = stepDetailNode["control_test_nm"].InnerText;
-            control_test_type_cd = stepDetailNode["control_test_type_cd"].InnerText;
+            XmlNode meta = stepDetailNode["controlTestStepMeta"];
+            control_test_id = meta["controlTestId"].InnerText;
+            control_test_nm = meta["controlTestName"].InnerText;
+            control_test_type_cd = meta["controlTestType"].InnerText;
             return true;
         }
 
         public override void updateStepDetail(ref XmlDocument doc, ref XmlNode stepDetailNode)
         {
-            stepDetailNode.AppendChild(doc.CreateElement("control_test_id")).InnerText = control_test_id;
-            stepDetailNode.AppendChild(doc.CreateElement("control_test_nm")).InnerText = control_test_nm;
-            stepDetailNode.AppendChild(doc.CreateElement("control_test_type_cd")).InnerText = control_test_type_cd;
+            // MigrationExport finds the step's test by //controlTestStepMeta/controlTestName.
+            XmlNode meta = stepDetailNode.AppendChild(doc.CreateElement("controlTestStepMeta"));
+            meta.AppendChild(doc.CreateElement("controlTestId")).InnerText = control_test_id;
+            meta.AppendChild(doc.CreateElement("controlTestName")).InnerText = control_test_nm;
+            meta.AppendChild(doc.CreateElement("controlTestType")).InnerText = control_test_type_cd;
         }
 
         /// <summary>

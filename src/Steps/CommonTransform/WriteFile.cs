@@ -35,11 +35,12 @@ namespace BRALEVAN.Steps.CommonTransform
         }
 
         /// <summary>
-        /// showInterfacePre has already refreshed inputColumns from the incoming arrow; the file
-        /// columns are a straight copy of them.
+        /// The file columns are a straight copy of the incoming arrow's columns. They are read
+        /// here because the editor also opens straight after linking, without showInterfacePre.
         /// </summary>
         public override void showInterface(object sender, EventArgs e)
         {
+            copyArrowToInput();
             if (inputColumns.Count < 1)
             {
                 MessageBox.Show("Step requires input meta-data..", "Error");

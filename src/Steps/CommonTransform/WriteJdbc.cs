@@ -67,6 +67,8 @@ namespace BRALEVAN.Steps.CommonTransform
         /// </summary>
         public override void showInterface(Object sender, EventArgs e)
         {
+            // The editor also opens straight after linking, without showInterfacePre.
+            copyArrowToInput();
             WriteJdbcWindow window = new WriteJdbcWindow(this);
             window.Owner = getOwner();
             window.ShowDialog();

@@ -49,7 +49,7 @@ namespace BRALEVAN.Steps.Pipeline
         /// Comma-separated names of the columns to encode, e.g. "A,B".
         /// </summary>
         public string encodeColumns = "";
-        public bool readUncommitted = false;
+        public bool readUncommitted = GlobalVariables.OnstageReadUncommitted;
         /// <summary>
         /// Not saved; set by a caller for one showInterface call to open the dialog on its
         /// partitions tab.
