@@ -171,9 +171,11 @@ namespace BRALEVAN
         // A connection listed among the general (cloud) connections is CLOUD, any other JDBC.
         public static DBTypes getConnectionDialect(string connection)
         {
-            string count = getQueryValueTupleAbc("select count(*) from t_connection_general where upper(connection_name)=upper('" + sqlQuote(connection) + "')");
-            int n;
-            return int.TryParse(count.Trim(), out n) && n > 0 ? DBTypes.CLOUD : DBTypes.JDBC;
+            foreach (string general in MaestroServerRPC.client.getGeneralConnections(MaestroServerRPC.TOKEN, MaestroServerRPC.MUSER, "*"))
+            {
+                if (match(general, connection)) return DBTypes.CLOUD;
+            }
+            return DBTypes.JDBC;
         }
 
         // MASTER first, then the other servers, as the job editor lists them.
