@@ -19,10 +19,6 @@ namespace BRALEVAN.MetaData
 
         protected List<string[]> tuples = new List<string[]>();
 
-        public TableMatrix()
-        {
-        }
-
         // One encoded row per element, fields separated by commas.
         public TableMatrix(string[] row_data)
         {
