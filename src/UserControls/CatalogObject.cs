@@ -106,7 +106,7 @@ namespace BRALEVAN.UserControls
                 {
                     if (childrenCount >= 0) return;
                     GlobalVariables.CURSOR_BUSY();
-                    // Only tables are listed, so viewCount always stays 0 in the header.
+                    // The metadata tables hold no views, so viewCount stays 0 in the header.
                     int tableCount = 0, viewCount = 0;
                     try
                     {
@@ -233,6 +233,24 @@ namespace BRALEVAN.UserControls
                             childrenCount++;
                             tableCount++;
                         }
+                    }
+
+                    // Views follow the tables, through the view lookup beside the table one. An
+                    // empty list arrives as null.
+                    string[] views = GlobalVariables.match(jobType, "onstage")
+                        ? MaestroServerRPC.client.getOnstageViewNames(MaestroServerRPC.TOKEN, MaestroServerRPC.MUSER, connectionName, catalogValue, schemaValue)
+                        : MaestroServerRPC.client.getMppViewNames(MaestroServerRPC.TOKEN, MaestroServerRPC.MUSER, connectionName, jobType, catalogValue, schemaValue);
+                    foreach (string value in views ?? new string[0])
+                    {
+                        CatalogObject catalog = new CatalogObject(jobType, selectionMode, connectionName, is_catalog: false, is_schema: false, is_table: false, is_view: true, driverName);
+                        catalog.catalogValue = this.catalogValue;
+                        catalog.schemaValue = this.schemaValue;
+                        catalog.tableValue = value;
+                        catalog.viewValue = value;
+                        catalog.Header = value + " (View)";
+                        ((ItemsControl)this).Items.Add((object)catalog);
+                        childrenCount++;
+                        viewCount++;
                     }
 
                     GlobalVariables.CURSOR_ACTIVE();
