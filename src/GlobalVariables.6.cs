@@ -171,7 +171,7 @@ namespace BRALEVAN
         // A connection listed among the general (cloud) connections is CLOUD, any other JDBC.
         public static DBTypes getConnectionDialect(string connection)
         {
-            foreach (string general in MaestroServerRPC.client.getGeneralConnections(MaestroServerRPC.TOKEN, MaestroServerRPC.MUSER, "*"))
+            foreach (string general in MaestroServerRPC.client.getGeneralConnections(MaestroServerRPC.TOKEN, MaestroServerRPC.MUSER, "*") ?? new string[0])
             {
                 if (match(general, connection)) return DBTypes.CLOUD;
             }
@@ -182,7 +182,7 @@ namespace BRALEVAN
         public static List<string> getMaestroServers()
         {
             List<string> servers = new List<string> { "MASTER" };
-            servers.AddRange(getQueryValueTupleList("select server_name from public.t_maestro_servers where is_master = false order by 1"));
+            servers.AddRange(getQueryValueTupleList("select server_name from public.t_maestro_servers where is_master = false order by 1") ?? new string[0]);
             return servers;
         }
 

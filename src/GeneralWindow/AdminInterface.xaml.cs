@@ -557,6 +557,26 @@ namespace BRALEVAN.GeneralWindow
         private void mDeleteModel_Click(object sender, RoutedEventArgs e)
         {
             var ind = dgModels.SelectedIndex;
+            if (ind >= 0)
+            {
+                var model_name = ((System.Data.DataRowView)dgModels.SelectedItem)[0].ToString();
+                var response = MessageBox.Show("Are you sure you want to delete following model?\n\n" +
+                                               model_name, "Confirm Delete", MessageBoxButton.YesNo, MessageBoxImage.Warning);
+                if (response == MessageBoxResult.Yes)
+                {
+                    try
+                    {
+                        MaestroService.MaestroServerRPC.client.executeAbcQuery(MaestroService.MaestroServerRPC.TOKEN,
+                                                                                  MaestroService.MaestroServerRPC.MUSER,
+                                                                                  "delete from public.ml_models where model_name='" + escapeSql(model_name) + "'");
+                        refreshModels();
+                    }
+                    catch (SystemException jex)
+                    {
+                        MaestroMessageBox.Show("Error", jex, this);
+                    }
+                }
+            }
         }
 
         private void mCreateEngineeringModel_Click(object sender, RoutedEventArgs e)
@@ -588,6 +608,26 @@ namespace BRALEVAN.GeneralWindow
 
         private void mDeleteEngineeringModel_Click(object sender, RoutedEventArgs e)
         {
+            if (dgFeatureEngineering.SelectedIndex >= 0)
+            {
+                var trans_name = ((System.Data.DataRowView)dgFeatureEngineering.SelectedItem)[0].ToString();
+                var response = MessageBox.Show("Are you sure you want to delete following feature transformation?\n\n" +
+                                               trans_name, "Confirm Delete", MessageBoxButton.YesNo, MessageBoxImage.Warning);
+                if (response == MessageBoxResult.Yes)
+                {
+                    try
+                    {
+                        MaestroService.MaestroServerRPC.client.executeAbcQuery(MaestroService.MaestroServerRPC.TOKEN,
+                                                                                  MaestroService.MaestroServerRPC.MUSER,
+                                                                                  "delete from public.ml_feature_transformation where trans_name='" + escapeSql(trans_name) + "'");
+                        refreshFeatureTransformations();
+                    }
+                    catch (SystemException jex)
+                    {
+                        MaestroMessageBox.Show("Error", jex, this);
+                    }
+                }
+            }
         }
 
         // ---- Integrator config editor -----------------------------------

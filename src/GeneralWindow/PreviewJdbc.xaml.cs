@@ -158,6 +158,19 @@ namespace BRALEVAN.GeneralWindow
                     // These steps use the StepItem's job-window template with a two-part target.
                     // If a step matched both types, the MppTable values would win because that
                     // branch runs second.
+                    if (step is Steps.CommonTransform.GeneralSCD1)
+                    {
+                        Steps.CommonTransform.GeneralSCD1 step1 = (Steps.CommonTransform.GeneralSCD1)step;
+
+                        connection = step1.getPlatformID();
+                        database = step1.catalog;
+                        schema = step1.schema;
+                        table = step1.scdTable;
+                        this.tbQuery.Text = this.tbQuery.Text.Replace("$TARGET", GlobalVariables.dq(schema) + "." + GlobalVariables.dq(table));
+                        this.tabQuery.IsEnabled = true;
+                        found = true;
+                    }
+
                     if (step is Steps.CommonTransform.GeneralSCD2)
                     {
                         Steps.CommonTransform.GeneralSCD2 step1 = (Steps.CommonTransform.GeneralSCD2)step;

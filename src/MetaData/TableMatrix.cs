@@ -1,16 +1,14 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Text;
 using BRALEVAN.Support;
 
 namespace BRALEVAN.MetaData
 {
     /// <summary>
     /// A query result as rows of fields. Row 0 holds the column names, data starts at row 1.
-    /// The text has one row per row delimiter and fields split on the column delimiter; a field
-    /// may be enclosed in double quotes (a doubled quote inside is one quote). When tuple_encoded
-    /// is true every field is Base64, as the server sends it.
+    /// The text has one row per row delimiter and fields split on the column delimiter. When
+    /// tuple_encoded is true every field is Base64, as the server sends it.
     /// </summary>
     public class TableMatrix
     {
@@ -35,34 +33,18 @@ namespace BRALEVAN.MetaData
 
         private void addRows(string text, char row_delim, char col_delim, bool tuple_encoded)
         {
-            List<string> fields = new List<string>();
-            StringBuilder field = new StringBuilder();
-            bool quoted = false;
-            for (int i = 0; i <= text.Length; i++)
+            string[] lines = text.Split(row_delim);
+            for (int r = 0; r < lines.Length; r++)
             {
-                char c = i < text.Length ? text[i] : row_delim;
-                if (quoted)
+                string row = lines[r].EndsWith("\r") ? lines[r].Substring(0, lines[r].Length - 1) : lines[r];
+                // The blank end after a trailing row delimiter (or of an empty text) is no row.
+                if (r == lines.Length - 1 && row.Length == 0) continue;
+                string[] fields = row.Split(col_delim);
+                for (int i = 0; i < fields.Length; i++)
                 {
-                    if (c == '"' && i + 1 < text.Length && text[i + 1] == '"') { field.Append('"'); i++; }
-                    else if (c == '"') { quoted = false; }
-                    else if (i < text.Length) { field.Append(c); }
-                    else { quoted = false; i--; }
+                    if (tuple_encoded) fields[i] = Crypt.B64_Decode(fields[i]);
                 }
-                else if (c == '"' && field.Length == 0) { quoted = true; }
-                else if (c == col_delim || c == row_delim)
-                {
-                    string f = field.ToString();
-                    if (c == row_delim && f.EndsWith("\r")) f = f.Substring(0, f.Length - 1);
-                    fields.Add(tuple_encoded ? Crypt.B64_Decode(f) : f);
-                    field.Clear();
-                    if (c == row_delim)
-                    {
-                        // The blank end after a trailing row delimiter (or of an empty text) is no row.
-                        if (i < text.Length || fields.Count > 1 || fields[0].Length > 0) this.addTuple(fields.ToArray());
-                        fields.Clear();
-                    }
-                }
-                else { field.Append(c); }
+                this.addTuple(fields);
             }
         }
 

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Windows;
 using System.Windows.Controls;
 using BRALEVAN.Support;
@@ -70,7 +71,7 @@ namespace BRALEVAN.UserControls
                 return false;
             }
             double tolerance;
-            if (!double.TryParse(tbTolerance.Text.Trim(), out tolerance))
+            if (!double.TryParse(tbTolerance.Text.Trim(), NumberStyles.Float, CultureInfo.InvariantCulture, out tolerance))
             {
                 MessageBox.Show("Tolerance must be a number", "Error");
                 return false;
@@ -103,7 +104,7 @@ namespace BRALEVAN.UserControls
             try
             {
                 result = GlobalVariables.deployControlTest(id, tbTestName.Text.Trim(), tbTestDescription.Text.Trim(), testType,
-                    double.Parse(tbTolerance.Text.Trim()), Crypt.B64_Encode(tbExpectedQuery.Text), Crypt.B64_Encode(tbActualQuery.Text),
+                    double.Parse(tbTolerance.Text.Trim(), NumberStyles.Float, CultureInfo.InvariantCulture), Crypt.B64_Encode(tbExpectedQuery.Text), Crypt.B64_Encode(tbActualQuery.Text),
                     expectedConnection, actualConnection);
             }
             finally { GlobalVariables.CURSOR_ACTIVE(); }

@@ -62,7 +62,7 @@ namespace BRALEVAN.UserControls
         {
             // The control itself is the drag payload, so the drop target gets the whole tile,
             // including stepType.
-            DragDrop.DoDragDrop(this, this, DragDropEffects.Move);
+            DragDrop.DoDragDrop(this, this, DragDropEffects.Move | DragDropEffects.Copy);
         }
     }
 }

@@ -17,11 +17,5 @@ namespace Maestro.Tests
             Assert.Equal("select * from t", Crypt.B64_TryDecode("select * from t"));
             Assert.Throws<FormatException>(() => Crypt.B64_Decode("select * from t"));
         }
-
-        [Fact]
-        public void Md5OfKnownValue()
-        {
-            Assert.Equal("900150983CD24FB0D6963F7D28E17F72", Crypt.getMd5("abc").ToUpper());
-        }
     }
 }

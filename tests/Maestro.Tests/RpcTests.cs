@@ -74,6 +74,7 @@ namespace Maestro.Tests
             string token = "T-" + a[0];
             if (op == "authenticateV2")
             {
+                if (a[0] == "NOBODY") return new[] { "" };
                 if (a[0] != "ADMIN" || a[1] != Crypt.getMd5("s3cret").ToUpper()) throw new Exception("Invalid user or password");
                 return new[] { token };
             }
@@ -94,6 +95,19 @@ namespace Maestro.Tests
             Assert.Equal("T-ADMIN", MaestroServerRPC.TOKEN);
             Assert.Equal("ADMIN", MaestroServerRPC.MUSER);
             Assert.Equal("ADMIN@" + Environment.MachineName, MaestroServerRPC.LOCK_ID);
+        }
+
+        [Fact]
+        public void EmptyTokenFailsAndKeepsTheSession()
+        {
+            using SoapResponder responder = new SoapResponder(server);
+            Assert.True(MaestroServerRPC.initialize("127.0.0.1", responder.port, "ADMIN", "s3cret"));
+            MaestroRPC.MaestroMetaClient session = MaestroServerRPC.client;
+
+            Assert.False(MaestroServerRPC.initialize("127.0.0.1", responder.port, "NOBODY", "s3cret"));
+
+            Assert.Same(session, MaestroServerRPC.client);
+            Assert.Equal("T-ADMIN", MaestroServerRPC.TOKEN);
         }
 
         [Fact]

@@ -52,15 +52,5 @@ namespace Maestro.Tests
             Assert.Equal(0, t.Rows.Count);
             Assert.Equal(new[] { "a", "a_2" }, new[] { t.Columns[0].ColumnName, t.Columns[1].ColumnName });
         }
-
-        [Fact]
-        public void QuotedFieldKeepsDelimitersAndQuotes()
-        {
-            TableMatrix m = new TableMatrix("id,note\n1,\"a, \"\"b\"\"\nc\"\n2,d", '\n', ',', false);
-
-            Assert.Equal(3, m.rowCount);
-            Assert.Equal("a, \"b\"\nc", m.getTuple(1, 1));
-            Assert.Equal("d", m.getDataTable().Rows[1]["note"]);
-        }
     }
 }
