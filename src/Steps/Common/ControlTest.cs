@@ -1,20 +1,19 @@
-using BRALEVAN.GeneralWindow;
 using BRALEVAN.UserControls;
 using System;
+using System.Collections.Generic;
 using System.Windows.Controls;
 using System.Xml;
 
 namespace BRALEVAN.Steps.Common
 {
     /// <summary>
-    /// Step that runs one control test defined in the control test designer. It stores the test id
-    /// with its name and type code in a controlTestStepMeta node.
+    /// Step that runs control tests defined in the control test designer. Each test is a
+    /// ControlTestStepMeta entry, saved as a controlTestStepMeta node with its id, name, type code
+    /// and the Expected and Actual flags.
     /// </summary>
     public class ControlTest : StepItem
     {
-        public string control_test_id = "-1";
-        public string control_test_nm = "";
-        public string control_test_type_cd = "";
+        public List<ControlTestStepMeta> controlTestList = new List<ControlTestStepMeta>();
 
         public ControlTest(Canvas in_canvas, string step_type, int xLocation, int yLocation)
         : base(in_canvas, step_type, xLocation, yLocation)
@@ -29,37 +28,46 @@ namespace BRALEVAN.Steps.Common
 
         public override bool initStepDetail(XmlNode stepDetailNode)
         {
-            XmlNode meta = stepDetailNode["controlTestStepMeta"];
-            control_test_id = meta["controlTestId"].InnerText;
-            control_test_nm = meta["controlTestName"].InnerText;
-            control_test_type_cd = meta["controlTestType"].InnerText;
+            // The flags are read back with isTrue from the bool text that updateStepDetail writes.
+            foreach (XmlNode meta in stepDetailNode.SelectNodes("./controlTestStepMeta"))
+            {
+                controlTestList.Add(new ControlTestStepMeta(meta["controlTestId"].InnerText, meta["controlTestType"].InnerText,
+                    meta["controlTestName"].InnerText, meta["isExpected"].InnerText, meta["isActual"].InnerText));
+            }
             return true;
         }
 
         public override void updateStepDetail(ref XmlDocument doc, ref XmlNode stepDetailNode)
         {
-            // MigrationExport finds the step's test by //controlTestStepMeta/controlTestName.
-            XmlNode meta = stepDetailNode.AppendChild(doc.CreateElement("controlTestStepMeta"));
-            meta.AppendChild(doc.CreateElement("controlTestId")).InnerText = control_test_id;
-            meta.AppendChild(doc.CreateElement("controlTestName")).InnerText = control_test_nm;
-            meta.AppendChild(doc.CreateElement("controlTestType")).InnerText = control_test_type_cd;
+            // MigrationExport finds the step's tests by //controlTestStepMeta/controlTestName.
+            foreach (ControlTestStepMeta testMeta in controlTestList)
+            {
+                XmlNode meta = stepDetailNode.AppendChild(doc.CreateElement("controlTestStepMeta"));
+                meta.AppendChild(doc.CreateElement("controlTestId")).InnerText = testMeta.tbTestId.Text;
+                meta.AppendChild(doc.CreateElement("controlTestName")).InnerText = testMeta.testName;
+                meta.AppendChild(doc.CreateElement("controlTestType")).InnerText = testMeta.testType;
+                meta.AppendChild(doc.CreateElement("isExpected")).InnerText = testMeta.isExpected().ToString();
+                meta.AppendChild(doc.CreateElement("isActual")).InnerText = testMeta.isActual().ToString();
+            }
         }
 
         /// <summary>
-        /// Opens the designer in selection mode on the current test; Ok there requires a selected
-        /// test, which becomes this step's test. Cancel leaves the step unchanged.
+        /// On OK the step's entries are replaced by clones of the window's list, so the step never
+        /// shares controls with the window that is about to close. Cancel leaves the step unchanged.
         /// </summary>
         public override void showInterface(object sender, EventArgs e)
         {
-            ControlTestDesigner win = new ControlTestDesigner(control_test_id);
+            ControlTestWindow win = new ControlTestWindow(this);
             win.Owner = this.getOwner();
             win.ShowDialog();
-            if (win.okPressed && win.lbControlTests.SelectedItem is ControlTestRow row)
+            if (win.okPressed)
             {
-                this.control_test_id = row.test_id;
-                this.control_test_nm = row.tbTestName.Text;
-                this.control_test_type_cd = row.tbTestType.Text;
-                setStepName(control_test_nm);
+                controlTestList.Clear();
+                foreach (ControlTestStepMeta meta in win.listTests.Items)
+                {
+                    controlTestList.Add(meta.clone());
+                }
+                setStepName("Control Tests: " + controlTestList.Count.ToString());
             }
             win.Close();
         }
@@ -76,10 +84,19 @@ namespace BRALEVAN.Steps.Common
 
         public override bool checkMiddle()
         {
-            if (GlobalVariables.isNullOrEmpty(control_test_id) || GlobalVariables.match(control_test_id, "-1"))
+            if (controlTestList.Count == 0)
             {
                 error("No control test selected");
                 return false;
+            }
+            // Each test needs Expected or Actual checked.
+            foreach (ControlTestStepMeta meta in controlTestList)
+            {
+                if (!meta.check())
+                {
+                    error("Control test " + meta.testName + ": check Expected or Actual");
+                    return false;
+                }
             }
             return true;
         }
