@@ -93,7 +93,42 @@ namespace BRALEVAN.Steps.Spark
 
         private void btnRefresh_Click(object sender, RoutedEventArgs e)
         {
-            loadInputColumns();
+            // Without an input there is nothing to reload, so the columns are kept.
+            if (step.getSourceArrows().Count > 0)
+            {
+                loadInputColumns();
+            }
+            container.showOptions(step);
+        }
+
+        private void btnLoadKnownStructure_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                SchemaBrowser win = new SchemaBrowser(step.getJobType(), step.getPlatformID(), 1);
+                win.Owner = this;
+                win.ShowDialog();
+
+                if (win.okPressed)
+                {
+                    // Replaces the current columns only when the browser returns OK.
+                    container.lbColumns.Clear();
+
+                    foreach (SmartColumn col in win.getMppColumnNamesTable())
+                    {
+                        container.lbColumns.Add(col.clone());
+                    }
+                }
+
+                win.Close();
+
+                GlobalVariables.CURSOR_ACTIVE();
+            }
+            catch
+            {
+                // A failed column load has already been reported by the browser, which returns null.
+            }
+
             container.showOptions(step);
         }
 
