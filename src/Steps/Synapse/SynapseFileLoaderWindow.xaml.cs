@@ -1,5 +1,6 @@
 using BRALEVAN.GeneralWindow;
 using BRALEVAN.MetaData;
+using BRALEVAN.Steps.CommonTransform;
 using BRALEVAN.UserControls;
 using System;
 using System.Windows;
@@ -80,18 +81,81 @@ namespace BRALEVAN.Steps.Synapse
             rbTarget_Click(null, null);
         }
 
+        /// <summary>
+        /// An Onstage source hands over its transit columns, as its arrow carries none; any other
+        /// input gives the columns of its arrow.
+        /// </summary>
         private void loadInputColumns()
         {
             container.clear();
-            foreach (ColumnMeta column in step.getArrowInput1())
+            Onstage onstageStep = getOnstageStep();
+            if (onstageStep != null)
             {
-                container.add(column.getSmartColumn());
+                foreach (ColumnMeta column in onstageStep.transitColumns)
+                {
+                    container.add(column.getSmartColumn());
+                }
             }
+            else
+            {
+                foreach (ColumnMeta column in step.getArrowInput1())
+                {
+                    container.add(column.getSmartColumn());
+                }
+            }
+        }
+
+        private Onstage getOnstageStep()
+        {
+            // Returns the first Onstage source found, or null when none is linked.
+            foreach (StepArrow arw in step.getSourceArrows())
+            {
+                if (arw.sourceItem is Onstage)
+                {
+                    return (Onstage)arw.sourceItem;
+                }
+            }
+            return null;
         }
 
         private void btnRefresh_Click(object sender, RoutedEventArgs e)
         {
-            loadInputColumns();
+            // Without an input there is nothing to reload, so the columns are kept.
+            if (step.getSourceArrows().Count > 0)
+            {
+                loadInputColumns();
+            }
+            container.showOptions(step);
+        }
+
+        private void btnLoadKnownStructure_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                SchemaBrowser win = new SchemaBrowser(step.getJobType(), step.getPlatformID(), 1);
+                win.Owner = this;
+                win.ShowDialog();
+
+                if (win.okPressed)
+                {
+                    // Replaces the current columns only when the browser returns OK.
+                    container.lbColumns.Clear();
+
+                    foreach (SmartColumn col in win.getMppColumnNamesTable())
+                    {
+                        container.lbColumns.Add(col.clone());
+                    }
+                }
+
+                win.Close();
+
+                GlobalVariables.CURSOR_ACTIVE();
+            }
+            catch
+            {
+                // A failed column load has already been reported by the browser, which returns null.
+            }
+
             container.showOptions(step);
         }
 
