@@ -9,7 +9,7 @@ namespace BRALEVAN.Steps.Redshift
     /// <summary>
     /// Step that copies an exported object from cloud storage into Redshift; it takes no input
     /// arrows and its output columns describe the copied file. The ingestion generator fills its
-    /// settings, and it has no dialog of its own.
+    /// settings, and CopyIntoRSWindow edits them.
     /// </summary>
     public class CopyIntoRS : StepItem
     {
@@ -59,13 +59,30 @@ namespace BRALEVAN.Steps.Redshift
             stepDetailNode.AppendChild(doc.CreateElement("isIAM")).InnerText = isIAM.ToString();
         }
 
-        /// <summary>
-        /// Shows the generated settings; there is no dialog to change them.
-        /// </summary>
         public override void showInterface(object sender, EventArgs e)
         {
-            MessageBox.Show("Connection: " + connection + "\nObject path: " + objectPath + "\nFormat: " + format + " " + formatOptions +
-                            "\nProfile: " + profileName + "\nIAM: " + isIAM.ToString() + "\nColumns: " + outputColumns.Count, getStepName());
+            CopyIntoRSWindow window = new CopyIntoRSWindow(this);
+            window.Owner = this.getOwner();
+            window.ShowDialog();
+
+            if (window.okPressed == true)
+            {
+                connection = GlobalVariables.getSelectedComboValue(window.cbConnection);
+                objectPath = window.tbObjectPath.Text.Trim();
+                format = window.tbFormat.Text.Trim();
+                formatOptions = window.tbFormatOptions.Text.Trim();
+                profileName = window.tbProfileName.Text.Trim();
+                isIAM = window.rbIAM.IsChecked.GetValueOrDefault();
+
+                outputColumns.Clear();
+                foreach (SmartColumn col in window.container.lbColumns)
+                {
+                    outputColumns.Add(col.getColumnMeta());
+                }
+            }
+
+            // Closed after both Save and Cancel, since the window only hides itself.
+            window.Close();
         }
 
         public override void setImage()
