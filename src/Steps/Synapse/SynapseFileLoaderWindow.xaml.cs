@@ -89,19 +89,9 @@ namespace BRALEVAN.Steps.Synapse
         {
             container.clear();
             Onstage onstageStep = getOnstageStep();
-            if (onstageStep != null)
+            foreach (ColumnMeta column in onstageStep != null ? onstageStep.transitColumns : step.getArrowInput1())
             {
-                foreach (ColumnMeta column in onstageStep.transitColumns)
-                {
-                    container.add(column.getSmartColumn());
-                }
-            }
-            else
-            {
-                foreach (ColumnMeta column in step.getArrowInput1())
-                {
-                    container.add(column.getSmartColumn());
-                }
+                container.add(column.getSmartColumn());
             }
         }
 
