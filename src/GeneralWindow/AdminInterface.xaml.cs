@@ -695,7 +695,7 @@ namespace BRALEVAN.GeneralWindow
                 icfgStatus.Text = string.Format("Loaded {0} vendors, {1} files{2}.",
                                                 vendorCount, totalFiles, hasEnvInt ? ", env_integrator loaded" : "");
             }
-            catch (SystemException jex)
+            catch (Exception jex) when (jex is SystemException || jex is JsonException)
             {
                 icfgStatus.Text = "Load failed: " + jex.Message;
                 MaestroMessageBox.Show("Error", jex, this);
