@@ -140,9 +140,8 @@ namespace BRALEVAN.GeneralWindow
                     String[] pieces = s.Split(',');
                     string connection_name = Crypt.B64_Decode(pieces[0]);
                     string connection_id = Crypt.B64_Decode(pieces[1]);
-                    // The connection name is passed in both arguments, and connection_id is
-                    // decoded but never used.
-                    OnstageControl c = new OnstageControl(connection_name, connection_name);
+                    // The control takes the connection name and the decoded connection id.
+                    OnstageControl c = new OnstageControl(connection_name, connection_id);
                     lst.Add(c);
                 }
             }
