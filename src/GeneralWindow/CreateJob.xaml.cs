@@ -224,6 +224,8 @@ namespace BRALEVAN.GeneralWindow
                     this.Hide();
                     MainWindow.edit(jobItem);
                 }
+                else
+                    jobItem = null;
             }
             else System.Windows.MessageBox.Show("Edit not implemented yet");
             
