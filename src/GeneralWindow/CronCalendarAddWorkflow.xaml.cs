@@ -87,6 +87,11 @@ namespace BRALEVAN.GeneralWindow
                 MessageBox.Show("Please select a schedule..", "Error");
                 return;
             }
+            if (cbServer.SelectedValue == null)
+            {
+                MessageBox.Show("Please select a server..", "Error");
+                return;
+            }
             if (isEdit)
             {
                 okPressed = true;
@@ -148,7 +153,7 @@ namespace BRALEVAN.GeneralWindow
             try
             {
                 string sched_server = GlobalVariables.getProperty("RUNTIME_SERVER");
-                if (!GlobalVariables.isNullOrEmpty(sched_server))
+                if (!isEdit && !GlobalVariables.isNullOrEmpty(sched_server))
                 {
                     GlobalVariables.selectComboValue(cbServer, sched_server);
                 }
