@@ -24,6 +24,8 @@ namespace BRALEVAN.GeneralWindow
 
         private bool isDirInitialized = false;
 
+        private bool hasPendingRemoval = false;
+
         // === Class constructor ================================
         public CronScheduler()
         {
@@ -195,9 +197,13 @@ namespace BRALEVAN.GeneralWindow
 
         private bool hasUnsavedItems()
         {
-            // Only the visible items are checked. A filtered-out undeployed item does not trigger
-            // the close warning.
-            foreach (ScheduledItem scheduledItem in lbSchedule.Items)
+            // All items are checked, including those hidden by the filter, and a pending removal
+            // also triggers the close warning.
+            if (hasPendingRemoval)
+            {
+                return true;
+            }
+            foreach (ScheduledItem scheduledItem in lstScheduledItems)
             {
                 if (scheduledItem.deployed == false)
                 {
@@ -212,6 +218,7 @@ namespace BRALEVAN.GeneralWindow
         {
             if (saveCronDetail())
             {
+                hasPendingRemoval = false;
                 refreshCronDetail();
                 refreshCalendar();
                 refreshCurrentSchedule();
@@ -265,9 +272,10 @@ namespace BRALEVAN.GeneralWindow
             if (MessageBox.Show("Are you sure you want to delete selected workflow schedule", "Confirm", MessageBoxButton.YesNo, MessageBoxImage.Warning) == MessageBoxResult.Yes)
             {
                 // Removal only changes the local list, and the server changes on Apply. A removal
-                // does not mark anything undeployed, so closing the window gives no warning for
-                // it.
+                // is recorded as pending, so closing the window warns about it until Apply
+                // succeeds.
                 lstScheduledItems.Remove(scheduledItem);
+                hasPendingRemoval = true;
                 lbSchedule.ItemsSource = lstScheduledItems;
             }
         }
@@ -294,7 +302,7 @@ namespace BRALEVAN.GeneralWindow
                 return false;
             }
 
-            String tempFile = "/tmp/maestro_cron_setting.txt";
+            String tempFile = "/tmp/maestro_cron_setting_" + Guid.NewGuid().ToString("N") + ".txt";
             // Appends (>>) the current crontab to a file named by the current second. If two
             // applies run within the same second, both backups land in one file, one after the
             // other, instead of overwriting each other.
