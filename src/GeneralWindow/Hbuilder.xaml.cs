@@ -325,7 +325,7 @@ namespace BRALEVAN.GeneralWindow
             if (isArrowDrawing && drawSourceItem != null)
             {
                 CanvasItem drawTargetItem = getItemWithAnyPosition(Mouse.GetPosition(canvas));
-                if (drawTargetItem != null)
+                if (drawTargetItem != null && drawTargetItem != drawSourceItem)
                 {
                     HNode source = (HNode)drawSourceItem;
                     HNode target = (HNode)drawTargetItem;
