@@ -258,6 +258,7 @@ namespace BRALEVAN.GeneralWindow
             else if ((e.Key == Key.V) && (Keyboard.Modifiers == ModifierKeys.Control))
             {
                 selectionControl.paste(lastCanvasPoint);
+                isSaved = false;
             }
         }
 
@@ -955,7 +956,7 @@ namespace BRALEVAN.GeneralWindow
                     new StepArrow(this.canvas, source, target);
                 }
 
-                if (!source.isOutputStep() && target.isInputOrOutputStep())
+                else if (!source.isOutputStep() && target.isInputOrOutputStep())
                 {
                     new StepArrow(this.canvas, source, target);
                 }
@@ -2252,6 +2253,11 @@ namespace BRALEVAN.GeneralWindow
                 if (result == MessageBoxResult.Yes)
                 {
                     this.btnSave_Click(null, null);
+                    if (!isSaved)
+                    {
+                        e.Cancel = true;
+                        return;
+                    }
                     this.unlock();
                     e.Cancel = false;
                     return;
