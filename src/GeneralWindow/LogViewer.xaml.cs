@@ -23,6 +23,7 @@ namespace BRALEVAN.GeneralWindow
     {
         
         public static ObservableCollection<LogWorkflow> lstWorkflowItems;
+        private ObservableCollection<LogWorkflow> ownWorkflowItems;
         public string wfName;
         public LogViewer()
         {
@@ -100,6 +101,7 @@ namespace BRALEVAN.GeneralWindow
             // The source is assigned even after a query error, so the list shows whatever was
             // loaded before the failure.
             listWorkflow.ItemsSource = lstWorkflowItems;
+            ownWorkflowItems = lstWorkflowItems;
         }
 
         public bool isSelectedWorkflow(string workflow_name)
@@ -381,9 +383,9 @@ namespace BRALEVAN.GeneralWindow
                 // The match is a case-insensitive substring test. An empty search matches every
                 // workflow, which restores the full list.
                 string filterValue = tbSearch.Text.ToLower();
-                var filteredItems = lstWorkflowItems.Select(LogWorkflow => new { LogWorkflow = LogWorkflow, item_name = LogWorkflow.tbBatchName.Text.ToLower() }).Where(a => a.item_name.Contains(filterValue)).Select(a => a.LogWorkflow);
-                // ItemsSource becomes a query over lstWorkflowItems rather than the collection
-                // itself.
+                var filteredItems = ownWorkflowItems.Select(LogWorkflow => new { LogWorkflow = LogWorkflow, item_name = LogWorkflow.tbBatchName.Text.ToLower() }).Where(a => a.item_name.Contains(filterValue)).Select(a => a.LogWorkflow);
+                // ItemsSource becomes a query over this window's own workflow list rather than the
+                // collection itself.
                 listWorkflow.ItemsSource = filteredItems;
             }
             catch { }
