@@ -134,6 +134,8 @@ namespace BRALEVAN.GeneralWindow
 
                 foreach (string line in res)
                 {
+                    if (line.Trim().Length == 0)
+                        continue;
                     string[] parts = line.Split('|');
                     UserControls.AdvancedParam param = new UserControls.AdvancedParam(parts[0], parts[1], parts[2]);
                     listParameters.Items.Add(param);
@@ -247,7 +249,9 @@ namespace BRALEVAN.GeneralWindow
                 }
             }
             catch
-            { }
+            {
+                MaestroMessageBox.Show("Error", "Cannot save feature transformation", null, this);
+            }
 
 
 
