@@ -133,6 +133,10 @@ namespace BRALEVAN.GeneralWindow
 
                 foreach (string line in res)
                 {
+                    if (string.IsNullOrWhiteSpace(line))
+                    {
+                        continue;
+                    }
                     string[] parts = line.Split('|');
                     UserControls.AdvancedParam param = new UserControls.AdvancedParam(parts[0], parts[1], parts[2]);
                     listParameters.Items.Add(param);
