@@ -281,7 +281,12 @@ namespace BRALEVAN.GeneralWindow
                     XmlNode jobContent = doc.CreateElement("jobContentEncoded");
                     // This value is already a "|"-joined list of separately encoded fields, so it
                     // is not encoded again.
-                    jobContent.InnerText = getJobMetaData(s);
+                    String jobMetaData = getJobMetaData(s);
+                    if (jobMetaData == null)
+                    {
+                        throw new Exception("Unable to read metadata for job " + s);
+                    }
+                    jobContent.InnerText = jobMetaData;
                     jobMetaNode.AppendChild(jobContent);
                 }
 
@@ -300,7 +305,12 @@ namespace BRALEVAN.GeneralWindow
 
                     // Create and fill ssh content
                     XmlNode sshContent = doc.CreateElement("sshContentEncoded");
-                    sshContent.InnerText = getSSHData(s);
+                    String sshData = getSSHData(s);
+                    if (sshData == null)
+                    {
+                        throw new Exception("Unable to read ssh connection " + s);
+                    }
+                    sshContent.InnerText = sshData;
                     ssh.AppendChild(sshContent);
                 }
 
@@ -318,7 +328,12 @@ namespace BRALEVAN.GeneralWindow
 
                     // Create and fill jdbc content
                     XmlNode jdbcContent = doc.CreateElement("jdbcContentEncoded");
-                    jdbcContent.InnerText = getJdbcData(s);
+                    String jdbcData = getJdbcData(s);
+                    if (jdbcData == null)
+                    {
+                        throw new Exception("Unable to read jdbc connection " + s);
+                    }
+                    jdbcContent.InnerText = jdbcData;
                     jdbc.AppendChild(jdbcContent);
                 }
 
@@ -336,7 +351,12 @@ namespace BRALEVAN.GeneralWindow
 
                     // Create and fill connection content
                     XmlNode generalConnContent = doc.CreateElement("generalConnectionContentEncoded");
-                    generalConnContent.InnerText = getGeneralConnectionData(s);
+                    String generalConnData = getGeneralConnectionData(s);
+                    if (generalConnData == null)
+                    {
+                        throw new Exception("Unable to read general connection " + s);
+                    }
+                    generalConnContent.InnerText = generalConnData;
                     generalConnection.AppendChild(generalConnContent);
                 }
 
