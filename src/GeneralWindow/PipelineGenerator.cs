@@ -119,6 +119,9 @@ internal static class PipelineGenerator
                     SmartColumn transit = sc.clone();
                     transit.setOnstageDataType("SPARKSQL");
                     ColumnMeta cm = transit.getColumnMeta();
+                    string srcName = sc.tbColumnName.Text;
+                    if (srcName.StartsWith("_") || GlobalVariables.hasImproperCharacters(srcName))
+                        cm.columnName = GlobalVariables.getProperColumnAlias(srcName);
                     tgt.transitColumns.Add(cm);
                     // Each transit column is linked to itself, so the mapping only holds while the
                     // transit names match what the source emits.
