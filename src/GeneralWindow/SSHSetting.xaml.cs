@@ -136,6 +136,8 @@ public partial class SSHSetting : Window
                 }
                 if (MaestroServerRPC.client.executeAbcQuery(MaestroServerRPC.TOKEN, MaestroServerRPC.MUSER, commandString) == 1)
                 {
+                    isCreateMode = false;
+                    tbConnection.IsEnabled = false;
                     if (MaestroServerRPC.client.testSshUsingName(MaestroServerRPC.TOKEN, MaestroServerRPC.MUSER, tbConnection.Text))
                     {
                         MessageBox.Show("SSH Test SUCCESS", "Info");
