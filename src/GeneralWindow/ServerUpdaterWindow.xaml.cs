@@ -58,8 +58,8 @@ namespace BRALEVAN.GeneralWindow
 
         private string fName = "";
         /// <summary>
-        /// fName is the last backslash-separated part of the chosen path, and it is only shown in
-        /// the upload confirmation.
+        /// fName is the last backslash-separated part of the chosen path. It is shown in the
+        /// upload confirmation and names the target file for dependency uploads.
         /// </summary>
         private void btnBrowseLocal_Click(object sender, RoutedEventArgs e)
         {
@@ -68,6 +68,8 @@ namespace BRALEVAN.GeneralWindow
             tbLocalPath.Text = dlg.FileName;
             String[] tokens = tbLocalPath.Text.Split('\\');
             fName = tokens[tokens.Length - 1];
+            if (cbUploadType.SelectedIndex >= 0 && GlobalVariables.getSelectedComboValue(cbUploadType).StartsWith("2"))
+                cbRemotePath.Text = tbHomeDir.Text + "/server/engine/lib/" + fName;
         }
 
         bool folderMode = false, fileMode = false;
@@ -118,7 +120,7 @@ namespace BRALEVAN.GeneralWindow
                 else if (GlobalVariables.getSelectedComboValue(cbUploadType).StartsWith("2"))
                 {
                     enable();
-                    cbRemotePath.Text = tbHomeDir.Text + "/server/engine/lib";
+                    cbRemotePath.Text = tbHomeDir.Text + "/server/engine/lib/" + fName;
                     folderMode = false;
                     fileMode = true;
                     btnBrowseServer.IsEnabled = false;
