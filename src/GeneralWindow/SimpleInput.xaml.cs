@@ -15,8 +15,8 @@ namespace BRALEVAN.GeneralWindow
         }
 
         /// <summary>
-        /// Hide rather than Close lets the caller read tbValue afterwards. Cancel hides the window
-        /// without clearing the entered value.
+        /// Hide rather than Close lets the caller read tbValue afterwards. Cancel clears the entered
+        /// value before hiding the window.
         /// </summary>
         private void btnOK_Click(object sender, RoutedEventArgs e)
         {
@@ -30,6 +30,7 @@ namespace BRALEVAN.GeneralWindow
 
         private void btnCancel_Click(object sender, RoutedEventArgs e)
         {
+            tbValue.Text = string.Empty;
             this.Hide();
         }
     }
