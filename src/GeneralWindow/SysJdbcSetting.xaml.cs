@@ -54,7 +54,7 @@ namespace BRALEVAN.GeneralWindow
             catch (System.SystemException se)
             {
                 MaestroMessageBox.Show("Exception", se, this);
-                Close();
+                Loaded += (s, ev) => Close();
             }
 
             cbDriverClass.Items.Add("com.amazon.redshift.Driver");
