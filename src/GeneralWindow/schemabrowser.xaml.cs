@@ -370,7 +370,7 @@ namespace BRALEVAN.GeneralWindow
         {
             try
             {
-                return GlobalVariables.getMppColumnNamesView(tbConnection.Text, jobType, catalogObject.catalogValue, catalogObject.schemaValue, catalogObject.tableValue);
+                return GlobalVariables.getMppColumnNamesView(tbConnection.Text, jobType, catalogObject.catalogValue, catalogObject.schemaValue, catalogObject.viewValue);
             }
             catch (SystemException ex)
             {
