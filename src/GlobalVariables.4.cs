@@ -413,19 +413,19 @@ namespace BRALEVAN
 
         public static string getfQuote(string f_value, string colQuote)
         {
-            // Double quotes are removed from the result, but the split below uses the original
-            // value. If the last segment appears more than once, Replace quotes every occurrence.
+            // Double quotes are removed first, and the split below uses the stripped value. Only
+            // the last segment is quoted, even if its text also appears earlier.
             // Example: "s.t.c" with colQuote "`" gives "s.t.`c`".
             string rv = f_value;
             rv = rv.Replace("\"", "");
-            string[] fArray = f_value.Split('.');
+            string[] fArray = rv.Split('.');
             int fid = fArray.Length - 1;
             string fname_raw = fArray[fid];
             // Split always returns at least one element, so fid is never negative and this check
             // always passes.
             if (fid >= 0)
             {
-                rv = rv.Replace(fname_raw, colQuote + fname_raw + colQuote);
+                rv = rv.Substring(0, rv.Length - fname_raw.Length) + colQuote + fname_raw + colQuote;
             }
             return rv;
         }
