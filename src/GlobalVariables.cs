@@ -6,6 +6,7 @@ using Microsoft.Web.WebView2.Core;
 using Microsoft.Web.WebView2.Wpf;
 using System;
 using System.Collections.Generic;
+using System.Runtime.InteropServices;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
@@ -24,6 +25,9 @@ namespace BRALEVAN
         // minutes. CURSOR_BUSY (re)starts it; CURSOR_ACTIVE stops it.
         private static DispatcherTimer _cursorWatchdog;
         private static int chVal;
+
+        [DllImport("gdi32.dll", EntryPoint = "DeleteObject")]
+        private static extern bool DeleteHBitmapHandle(IntPtr hObject);
 
         public static void loadBatchTypeCodes()
         {
@@ -1058,14 +1062,23 @@ namespace BRALEVAN
         public static BitmapSource getBitmapSourceFromBitmap(System.Drawing.Bitmap bmp)
         {
             BitmapSource bitmapSource = null;
+            IntPtr hBitmap = IntPtr.Zero;
             try
             {
                 // Any failure, including a null bmp, returns null instead of throwing.
-                bitmapSource = Imaging.CreateBitmapSourceFromHBitmap(bmp.GetHbitmap(), IntPtr.Zero, Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions());
+                hBitmap = bmp.GetHbitmap();
+                bitmapSource = Imaging.CreateBitmapSourceFromHBitmap(hBitmap, IntPtr.Zero, Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions());
             }
             catch
             {
                 bitmapSource = null;
+            }
+            finally
+            {
+                if (hBitmap != IntPtr.Zero)
+                {
+                    DeleteHBitmapHandle(hBitmap);
+                }
             }
             return bitmapSource;
         }
