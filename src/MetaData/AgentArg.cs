@@ -195,7 +195,7 @@ namespace BRALEVAN.MetaData
             {
                 string[] parts = line.Split(',');
                 string value = parts[0];
-                if (!value.ToLower().Contains("default"))
+                if (parts.Length > 1 && !value.ToLower().Contains("default"))
                 {
                     listBox.Items.Add(value + " = " + Crypt.B64_Decode(parts[1]));
                 }
