@@ -68,9 +68,8 @@ namespace BRALEVAN.MetaData
         {
             List<string> columnNames = new List<string>();
             int cn_index = this.getColumnIndex("COLUMN_NAME");
-            // Returns an empty list when COLUMN_NAME is the first column (index 0), and also when
-            // it is missing.
-            if (cn_index <= 0) return columnNames;
+            // Returns an empty list when COLUMN_NAME is missing.
+            if (cn_index < 0) return columnNames;
             // Starts at 1 to leave out the header row.
             for (int r = 1; r < this.rowCount; r++) { 
                 columnNames.Add(this.getTuple(cn_index, r));
