@@ -414,9 +414,12 @@ namespace BRALEVAN.Steps.Clickhouse
                 }
                 browser.Close();
                 CURSOR_ACTIVE();
-                // Runs even when the browser was cancelled, so with a schema set the table list is
-                // reloaded and the mappings are cleared either way.
-                refreshSourceTables();
+                // Runs only when the browser was confirmed; with a schema set the table list is
+                // reloaded and the mappings are cleared.
+                if (browser.okPressed)
+                {
+                    refreshSourceTables();
+                }
             }
             else
             {
