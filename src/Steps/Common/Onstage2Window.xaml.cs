@@ -374,10 +374,6 @@ public partial class Onstage2Window : Window
                 {
                     container.lbColumns.Add(s2);
                 }
-                // The expression $BATCH_RUN_NUMBER is set on every returned column, including ones
-                // setOnstageDataType rejected, which are not added to the list.
-                s2.isExpression = true;
-                s2.setExpression("$BATCH_RUN_NUMBER");
             }
 
             container.showOptions(step);
