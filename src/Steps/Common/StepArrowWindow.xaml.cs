@@ -81,6 +81,7 @@ namespace BRALEVAN.Steps.Common
             this.targetStep = target_step;
             this.sourceStep = source_step;
 
+            if (columnLinkers != null)
             foreach (ColumnLinker link in columnLinkers)
             {
                 existingLinks.Add(link.clone());
@@ -97,6 +98,7 @@ namespace BRALEVAN.Steps.Common
                 addOutputColumn(col.getDataColumn());
             }
 
+            if (columnLinkers != null)
             foreach (var col in columnLinkers)
             {
                 DataColumn inCol = getInputDataColumn(col.sourceColumn);
