@@ -5,6 +5,7 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Data;
 using System.Windows.Media.TextFormatting;
 
 namespace BRALEVAN.Steps.CommonTransform
@@ -65,8 +66,8 @@ namespace BRALEVAN.Steps.CommonTransform
             catch
             {
             }
-            // Binding happens after the rows are filled; the search box later replaces this
-            // binding with a filtered view.
+            // Binding happens after the rows are filled; the search box later applies a filter
+            // to this binding's view.
             lbAggregates.ItemsSource = lstAggregateItems;
         }
 
@@ -215,9 +216,11 @@ namespace BRALEVAN.Steps.CommonTransform
             .Where(a => a.item_name.Contains(key))
             .Select(a => a.AggregateColumnMetaUI);
 
-            // The filtered result is a lazy query over lstAggregateItems, while check() and the
-            // caller still go through the full lstAggregateItems list, including hidden rows.
-            lbAggregates.ItemsSource = filteredItems;
+            // The list box stays bound to lstAggregateItems and only its view is filtered, while
+            // check() and the caller still go through the full list, including hidden rows.
+            lbAggregates.ItemsSource = lstAggregateItems;
+            CollectionViewSource.GetDefaultView(lstAggregateItems).Filter =
+                o => filteredItems.Contains((AggregateColumnMetaUI)o);
         }
     }
 }
