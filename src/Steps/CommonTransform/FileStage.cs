@@ -43,10 +43,10 @@ namespace BRALEVAN.Steps.CommonTransform
         public override void showInterface(object sender, EventArgs e)
         {
 
-            // The three matches are joined with &&, so the step rejects the source and removes its
-            // incoming arrows only when all three match together.
-            if (GlobalVariables.match(getSourceStepType(), "local_file") && GlobalVariables.match(getSourceStepType(), "dataframe") 
-                && GlobalVariables.match(getSourceStepType(), "localfile"))
+            // The three negated matches are joined with &&, so the step rejects the source and removes its
+            // incoming arrows only when none of the three match.
+            if (!GlobalVariables.match(getSourceStepType(), "local_file") && !GlobalVariables.match(getSourceStepType(), "dataframe") 
+                && !GlobalVariables.match(getSourceStepType(), "localfile"))
             {
                 MessageBox.Show("Step requires local file or data frame step..", "Error");
 
