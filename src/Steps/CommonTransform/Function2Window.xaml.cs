@@ -59,7 +59,7 @@ namespace BRALEVAN.Steps.CommonTransform
                 foreach (SmartColumn item in displayListSourceColumns.SelectedItems)
                 {
                     // A selected source column is skipped when an output alias already equals its
-                    // name wrapped in the token encloser, so adding twice never duplicates it.
+                    // name, so adding twice never duplicates it.
                     if (!aliasExists(item))
                     {
                         AggregateExpression aggregateExpr = new AggregateExpression();
@@ -86,9 +86,9 @@ namespace BRALEVAN.Steps.CommonTransform
             {
                 foreach (AggregateExpression aggregateExpr in lstAggregateExpressions)
                 {
-                    // The alias is compared against the encloser-wrapped name, so an alias stored
-                    // without the encloser does not count as a match here.
-                    if (GlobalVariables.match(aggregateExpr.tbAlias.Text.Trim(), (step.getJobWindow().tokenEncloser + str + step.getJobWindow().tokenEncloser)))
+                    // The alias is compared against the plain name, as aliases are stored without
+                    // the encloser.
+                    if (GlobalVariables.match(aggregateExpr.tbAlias.Text.Trim(), str))
                     {
                         return true;
                     }
@@ -108,7 +108,7 @@ namespace BRALEVAN.Steps.CommonTransform
             {
                 foreach (AggregateExpression aggregateExpr in lstAggregateExpressions)
                 {
-                    if (GlobalVariables.match(aggregateExpr.tbAlias.Text.Trim(), (step.getJobWindow().tokenEncloser + sc.tbColumnName.Text + step.getJobWindow().tokenEncloser)))
+                    if (GlobalVariables.match(aggregateExpr.tbAlias.Text.Trim(), sc.tbColumnName.Text))
                     {
                         return true;
                     }
