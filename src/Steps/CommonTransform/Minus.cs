@@ -21,9 +21,9 @@ namespace BRALEVAN.Steps.CommonTransform
         }
         public override bool initStepDetail(XmlNode stepDetailNode)
         {
-            // A missing sourceA element or empty text throws here; nothing catches it in this
-            // method.
-            sourceA = stepDetailNode.SelectSingleNode(@"./sourceA/text()").Value.ToString();
+            // A missing sourceA element or empty text leaves sourceA empty.
+            XmlNode sourceANode = stepDetailNode.SelectSingleNode(@"./sourceA/text()");
+            sourceA = sourceANode == null ? "" : sourceANode.Value;
             return true;
         }
         public override void updateStepDetail(ref XmlDocument doc, ref XmlNode stepDetailNode)
