@@ -185,10 +185,11 @@ namespace BRALEVAN.Steps.CommonTransform
 		/// <see cref="StepItem.checkMiddle"/>
 		public override bool checkMiddle()
 		{
-			// Missing columns only raise an error message; the method still returns true.
+			// Missing columns raise an error message and fail the check.
 			if (outputColumns.Count == 0)
 			{
 				error("Missing columns");
+				return false;
 			}
 			return true;
 		}
