@@ -242,8 +242,9 @@ namespace BRALEVAN.Steps.CommonTransform
                 }
                 sw.Close();
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message, "Error");
             }
             // Runs after the try block, so the cursor is restored even when browsing or column
             // discovery throws.
