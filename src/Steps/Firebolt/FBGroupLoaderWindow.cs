@@ -329,6 +329,7 @@ namespace BRALEVAN.Steps.Firebolt
         private void BtnClear_Click(object sender, RoutedEventArgs e)
         {
             this.lstTarget.Clear();
+            this.listTargetTables.ItemsSource = this.lstTarget;
         }
 
         private void BtnDelete_Click(object sender, RoutedEventArgs e)
