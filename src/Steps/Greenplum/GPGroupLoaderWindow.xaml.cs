@@ -383,7 +383,10 @@ namespace BRALEVAN.Steps.Greenplum
                 }
                 wind.Close();
                 GlobalVariables.CURSOR_ACTIVE();
-                refreshSourceTables();
+                if (wind.okPressed)
+                {
+                    refreshSourceTables();
+                }
             }
             else
             {
