@@ -309,7 +309,7 @@ namespace BRALEVAN.Steps.Netezza
                 
                 // The cursor is reset here because the browser can leave it busy.
                 GlobalVariables.CURSOR_ACTIVE();
-                refreshSourceTables();
+                if (windows.okPressed) { refreshSourceTables(); }
                 return;
             }
 
