@@ -218,8 +218,7 @@ namespace BRALEVAN.Steps.Pipeline
                 try
                 {
                     // SelectedValue is null when no connection is chosen, so ToString throws and
-                    // the empty catch skips every later assignment in this block, leaving the
-                    // remaining fields and the step name as they were.
+                    // the catch reports it, leaving the later fields and the step name as they were.
                     this.sourceConnection = dsWindow.cbSourceConnection.SelectedValue.ToString().Trim();
                     this.sourceCatalog = dsWindow.tbSourceCatalog.Text.Trim();
                     this.sourceSchema = dsWindow.tbSourceSchema.Text.Trim();
@@ -259,7 +258,10 @@ namespace BRALEVAN.Steps.Pipeline
                     // The step name follows the table, for example table ORDERS gives SRC.ORDERS.
                     this.setStepName("SRC." + this.sourceTable);
                 }
-                catch (Exception ex) { }
+                catch (Exception ex)
+                {
+                    error("Failed to apply settings: " + ex.Message);
+                }
             }
             dsWindow.Close();
         }
