@@ -712,7 +712,7 @@ namespace BRALEVAN.Steps.Pipeline
                 sourceDbType.ToString(),
                 limit);
 
-            return tbSourceSQL.Text.Replace("$EXTRACT_CONDITION", "|").Split('|')[0] + " " + limitCondition;
+            return tbSourceSQL.Text.Split(new[] { "$EXTRACT_CONDITION" }, StringSplitOptions.None)[0] + " " + limitCondition;
         }
 
         private void btnPreviewTable_Click(object sender, RoutedEventArgs e)
