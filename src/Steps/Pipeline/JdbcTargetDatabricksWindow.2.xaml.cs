@@ -86,8 +86,10 @@ namespace BRALEVAN.Steps.Pipeline
             try
             {
                 // This reassignment replaces the fallback from line 163. If getString returns an
-                // empty value, the step.options default is lost.
+                // empty value, the step.options default is applied again.
                 tbLoadOptions.Text = step.loadOptionsArg.getString("load.options");
+                if (GlobalVariables.isNullOrEmpty(tbLoadOptions.Text))
+                    tbLoadOptions.Text = step.options;
                 tbDeltaWatermarkQuery.Text = step.loadOptionsArg.getString("delta.watermark.query");
                 tbPartitionColumns.Text = step.loadOptionsArg.getString("partition.columns");
                 tbScanExpression.Text = step.loadOptionsArg.getString("scan.expression");
