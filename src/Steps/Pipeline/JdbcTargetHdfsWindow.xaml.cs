@@ -231,11 +231,20 @@ namespace BRALEVAN.Steps.Pipeline
                 listColumnMap.Items.Add(c);
             }
 
-            // Only when the path yields no columns are the defined columns offered as targets.
-            // Otherwise each row keeps just its "<empty>" placeholder.
-            if (getTargetColumns().Count == 0)
+            // The columns found at the path are offered as targets; when the path yields no
+            // columns, the defined columns are offered instead.
+            List<SmartColumn> targetColumns = getTargetColumns();
+            if (targetColumns.Count == 0)
             {
                 foreach (SmartColumn col in container.lbColumns)
+                {
+                    targetColumns.Add(col);
+                }
+            }
+
+            if (targetColumns.Count > 0)
+            {
+                foreach (SmartColumn col in targetColumns)
                 {
                     foreach (ColumnMap c in listColumnMap.Items)
                     {
