@@ -64,9 +64,10 @@ namespace BRALEVAN.Steps.Pipeline
                 ColumnMap cmap=clinker.getColumnMap();
                 listColumnMap.Items.Add(cmap);
             }
-            // The copy command is always reset to this template, so any saved cmd.copy value is
-            // not shown when the dialog reopens.
-            tbCopyCommand.Text="copy $TARGET\r\nfrom 's3://$bucket.name/integrator/$GUID'\r\niam_role '$iam.role'\r\ndelimiter '|'\r\ngzip";
+            // A saved cmd.copy value is shown when present; otherwise this template is used.
+            string savedCopy=step.loadOptionsArg.getString("cmd.copy");
+            if(!string.IsNullOrEmpty(savedCopy))tbCopyCommand.Text=savedCopy;
+            else tbCopyCommand.Text="copy $TARGET\r\nfrom 's3://$bucket.name/integrator/$GUID'\r\niam_role '$iam.role'\r\ndelimiter '|'\r\ngzip";
         }
         private void btnRefresh_Click(object sender, System.Windows.RoutedEventArgs e)
         {
