@@ -341,6 +341,10 @@ namespace BRALEVAN.Steps.Pipeline
 			{
 				cbBlobConnection.SelectedIndex = 0;
 			}
+			if (step.loadOptionsArg.hasValue("stage.connection"))
+			{
+				GlobalVariables.selectComboValue(cbBlobConnection, step.loadOptionsArg.getArgValue("stage.connection"));
+			}
 			try
 			{
 				// Indexing [0] throws when no matching file format exists, and the error is shown
@@ -365,9 +369,8 @@ namespace BRALEVAN.Steps.Pipeline
 			}
 			try
 			{
-				// Parameters are read from a fixed connection name, not from the selected blob
-				// connection.
-				AgentArg a1 = new AgentArg(GlobalVariables.getQueryValueTupleAbc("select connection_parameters from public.t_connection_general where connection_name = 'SOLVOVEL_BLOB'"));
+				// Parameters are read from the selected blob connection.
+				AgentArg a1 = new AgentArg(GlobalVariables.getQueryValueTupleAbc("select connection_parameters from public.t_connection_general where connection_name = '" + cbBlobConnection.SelectedValue.ToString().Replace("'", "''") + "'"));
 				if (a1.hasValue("datasource.location.name"))
 				{
 					this.tbDataSource.Text = a1.getArgValue("datasource.location.name");
