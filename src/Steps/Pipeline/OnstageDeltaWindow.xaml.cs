@@ -322,6 +322,12 @@ namespace BRALEVAN.Steps.Pipeline
                 }
 
 
+                btnCheckMap_Click(null, null);
+                if (!isMappingClear())
+                {
+                    return;
+                }
+
                 // Hide keeps the window and its controls alive for the caller; Close is left to
                 // the owner.
                 okPressed = true;
