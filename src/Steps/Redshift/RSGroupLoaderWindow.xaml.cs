@@ -121,7 +121,7 @@ namespace BRALEVAN.Steps.Redshift
             }
 
             // copy_command
-            if (tbCopyCommand.Text.Trim().Length == 0)
+            if (GlobalVariables.isNullOrEmpty(step.agentArg.getArgValue("copyCommand")))
             {
                 tbCopyCommand.Text = step.copyCommandTemplate;
             }
