@@ -357,9 +357,12 @@ namespace BRALEVAN.Steps.Redshift
 				}
 				schemaBrowser.Close();
 				GlobalVariables.CURSOR_ACTIVE();
-				// The table list is reloaded even after a cancelled browse. Because it runs
+				// The table list is reloaded only after a confirmed browse. Because it runs
 				// whenever the schema is non-empty, it also clears the mappings.
-				refreshSourceTables();
+				if (schemaBrowser.okPressed)
+				{
+					refreshSourceTables();
+				}
 			}
 			else
 			{
