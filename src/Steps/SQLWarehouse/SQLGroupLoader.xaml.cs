@@ -360,7 +360,10 @@ namespace BRALEVAN.Steps.SQLWarehouse
                 }
                 schema_browser.Close();
                 GlobalVariables.CURSOR_ACTIVE();
-                refreshSourceTables();
+                if (schema_browser.okPressed)
+                {
+                    refreshSourceTables();
+                }
             }
             else
             {
