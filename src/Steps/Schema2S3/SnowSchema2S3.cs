@@ -42,7 +42,7 @@ namespace BRALEVAN.Steps.Schema2S3
                                   + "$FILTER_CONDITION\r\n"
                                   + "--[SELECT SQL END]\r\n"
                                   + ")\r\n"
-                                  + "PARTITION BY ('XID_DATE=$XID_DATE || to_varchar(current_date,'YYYY-MM-DD') || '/XID_SEQ_TS='||$BATCH_RUN_NUMBER)\r\n"
+                                  + "PARTITION BY ('XID_DATE=' || to_varchar(current_date,'YYYY-MM-DD') || '/XID_SEQ_TS='||$BATCH_RUN_NUMBER)\r\n"
                                   + "FILE_FORMAT = (TYPE = PARQUET)\r\n"
                                   + "OVERWRITE = FALSE\r\n"
                                   + "SINGLE = FALSE\r\n"
@@ -154,9 +154,9 @@ namespace BRALEVAN.Steps.Schema2S3
                     this.connection = SnowSchema2S3Window.cbConnection.Text.Trim();
                     this.copyCommand = SnowSchema2S3Window.tbCopyCommand.Text.Trim();
                     // This must follow the connection assignment, since getDefaultDatabase reads
-                    // this.connection. Both commands then get the same database.
+                    // this.connection. Both commands then get the same database; assertStage fills
+                    // it into the stage command, whose field keeps the $DATABASE placeholder.
                     this.database = this.getDefaultDatabase();                    
-                    this.createStageCommand = createStageCommand.Replace("$DATABASE", this.database);
                     this.copyCommand = copyCommand.Replace("$DATABASE", this.database);
                     isEncoded = SnowSchema2S3Window.checkEncoded.IsChecked == true;
                     // The stage is created before the pipes are registered; a failure only shows a
