@@ -338,7 +338,10 @@ namespace BRALEVAN.Steps.Snowflake
                 browser.Close();
                 // Resets the cursor before the table fetch below sets it busy again.
                 GlobalVariables.CURSOR_ACTIVE();
-                refreshSourceTables();
+                if (browser.okPressed)
+                {
+                    refreshSourceTables();
+                }
             }
             else
             {
