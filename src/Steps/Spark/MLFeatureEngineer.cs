@@ -134,11 +134,11 @@ namespace BRALEVAN.Steps.Spark
     {
 
      // Output text is expected as "name [type]", e.g. "score [Double]" gives column "score" of
-     // type "Double"; text without a space makes index 1 throw.
+     // type "Double"; text without a space gives an empty type.
      String [] outputJoinItems = pipeActionItem.tbOutputColumn.Text.Split(' ');
 
      String outputJoinColumn = outputJoinItems[0].Trim();
-     String outputJoinColumnType = outputJoinItems[1].Trim().Replace("[", "").Replace("]", "").Trim();
+     String outputJoinColumnType = outputJoinItems.Length > 1 ? outputJoinItems[1].Trim().Replace("[", "").Replace("]", "").Trim() : "";
 
      outputColumns.Add(new ColumnMeta(outputJoinColumn, outputJoinColumnType));
     
