@@ -78,10 +78,12 @@ namespace BRALEVAN.Steps.Spark
                 string staticFilter = "";
                 // A record without staticFilter loads with an empty filter instead of failing.
                 try{staticFilter = onstageRecordNode["staticFilter"].InnerText;}catch{ staticFilter ="";}
-                // The profileName value is read and discarded, so it is not restored into the
-                // record here even though updateStepDetail writes it.
-                try { _ = onstageRecordNode["profileName"].InnerText; } catch { ; }
+                // The profileName value written by updateStepDetail is restored into the record
+                // when present.
+                string profileName = null;
+                try { profileName = onstageRecordNode["profileName"].InnerText; } catch { ; }
                 OnstageRecord onstageRecord = new OnstageRecord(sourceObject, targetObject, staticFilter);
+                if (profileName != null) { onstageRecord.profileName = profileName; }
                 // watermarks and keys have no guard, so every onstageRecord element must carry
                 // both.
                 onstageRecord.tbWatermark.Text = onstageRecordNode["watermarks"].InnerText;
