@@ -136,8 +136,8 @@ namespace BRALEVAN.Steps.Spark
             radioOthers.IsChecked = step.isOthers;
             checkExportProfile.IsChecked = step.isExport;
             checkDeleteLocalData.IsChecked = step.isDeleteLocal;
-            // The saved command is written first but is overwritten by radio_Click below whenever
-            // S3 or Blob is checked; only the Others branch blanks it too.
+            // The saved command is written first and written again after radio_Click below, which
+            // replaces it with the default template for the chosen radio.
             if (!GlobalVariables.isNullOrEmpty(step.exportCommand))
             {
                 tbExportCommand.Text = step.exportCommand;
@@ -155,6 +155,10 @@ namespace BRALEVAN.Steps.Spark
             // connection list before the saved cliConnection is selected, and it replaces the
             // export command with the default template for the chosen radio.
             radio_Click(null, null);
+            if (!GlobalVariables.isNullOrEmpty(step.exportCommand))
+            {
+                tbExportCommand.Text = step.exportCommand;
+            }
             GlobalVariables.selectComboValue(cbCliConnection, step.cliConnection);
         }
 
@@ -462,9 +466,11 @@ namespace BRALEVAN.Steps.Spark
                 // The browser may leave the busy cursor set; it is reset before
                 // refreshSourceTables, which sets and clears its own.
                 GlobalVariables.CURSOR_ACTIVE();
-                // Runs even after Cancel, reloading the unchanged schema and clearing the mapped
-                // tables.
-                refreshSourceTables();
+                // Runs only after OK, reloading the schema and clearing the mapped tables.
+                if (browse.okPressed)
+                {
+                    refreshSourceTables();
+                }
                 return;
             }
 
