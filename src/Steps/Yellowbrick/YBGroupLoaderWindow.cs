@@ -110,6 +110,7 @@ namespace BRALEVAN.Steps.Yellowbrick
             tbSourceSchema.Text = "";
             lstTables.Clear();
             lstTarget.Clear();
+            listTargetTables.ItemsSource = lstTarget;
         }
 		
         /// <summary>
@@ -316,6 +317,7 @@ namespace BRALEVAN.Steps.Yellowbrick
         private void BtnClear_Click(object sender, RoutedEventArgs e)
         {
             lstTarget.Clear();
+            listTargetTables.ItemsSource = lstTarget;
         }
 
         private void BtnDelete_Click(object sender, RoutedEventArgs e)
@@ -359,7 +361,11 @@ namespace BRALEVAN.Steps.Yellowbrick
                 // refresh below sets it busy again.
                 GlobalVariables.CURSOR_ACTIVE();
 
-                refreshSourceTables();
+                if (window.okPressed)
+                {
+                    refreshSourceTables();
+                    listTargetTables.ItemsSource = lstTarget;
+                }
             }
             else
             {
