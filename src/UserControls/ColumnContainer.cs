@@ -183,9 +183,9 @@ namespace BRALEVAN.UserControls
                     sc.isExpression = true;
                     sc.showOptions(window.step);
                     sc.check();
-                    // On the onstage path, sc is added to the list again even though it is an
-                    // existing column that was being edited.
-                    lbColumns.Add(sc);
+                    // On the onstage path, sc is added only if it is not already in the list.
+                    if (!lbColumns.Contains(sc))
+                        lbColumns.Add(sc);
                 }
                 expBuilder.Close();
             }
@@ -425,9 +425,9 @@ namespace BRALEVAN.UserControls
                             }
                         }
                         // The search/replace runs on every column, not only resized ones. An empty
-                        // search string throws, and the catch then stops processing the remaining
-                        // columns.
-                        sc.cbDataType.Text = sc.cbDataType.Text.Replace(rw.tbSearch.Text, rw.tbReplace.Text);
+                        // search string skips the replace.
+                        if (!string.IsNullOrEmpty(rw.tbSearch.Text))
+                            sc.cbDataType.Text = sc.cbDataType.Text.Replace(rw.tbSearch.Text, rw.tbReplace.Text);
 
                         // Pascal casing runs before upper or lower casing, so picking both ends in
                         // the chosen case.
