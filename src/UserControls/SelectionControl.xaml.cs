@@ -641,6 +641,11 @@ namespace BRALEVAN.UserControls
         {
             try
             {
+                foreach (UIElement obj in this.canvas.Children)
+                {
+                    if (obj is StepItem) ((StepItem)obj).newStepID = 0;
+                }
+
                 // When both lists hold steps, copy wins over cut.
                 if (this.selectedCopyItems.Count > 0)
                 {
