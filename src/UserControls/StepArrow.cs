@@ -201,14 +201,19 @@ namespace BRALEVAN.UserControls
             {
                 foreach (XmlNode item in stepArrowNode.SelectNodes("inputColumn"))
                 {
-                    // The cTags value that is saved is not read back, so it is lost on a round
-                    // trip.
-                    inputColumns.Add(new ColumnMeta(item.SelectSingleNode("./columnName/text()").Value.ToString(), item.SelectSingleNode("./dataType/text()").Value.ToString()));
+                    // The saved cTags value is read back when present.
+                    ColumnMeta inCol = new ColumnMeta(item.SelectSingleNode("./columnName/text()").Value.ToString(), item.SelectSingleNode("./dataType/text()").Value.ToString());
+                    XmlNode inTags = item.SelectSingleNode("./cTags/text()");
+                    if (inTags != null) { inCol.cTags = inTags.Value; }
+                    inputColumns.Add(inCol);
                 }
 
                 foreach (XmlNode item in stepArrowNode.SelectNodes("outputColumn"))
                 {
-                    outputColumns.Add(new ColumnMeta(item.SelectSingleNode("./columnName/text()").Value.ToString(), item.SelectSingleNode("./dataType/text()").Value.ToString()));
+                    ColumnMeta outCol = new ColumnMeta(item.SelectSingleNode("./columnName/text()").Value.ToString(), item.SelectSingleNode("./dataType/text()").Value.ToString());
+                    XmlNode outTags = item.SelectSingleNode("./cTags/text()");
+                    if (outTags != null) { outCol.cTags = outTags.Value; }
+                    outputColumns.Add(outCol);
                 }
 
                 foreach (XmlNode item in stepArrowNode.SelectNodes("linker"))
@@ -235,12 +240,16 @@ namespace BRALEVAN.UserControls
                     }
                 }
             }
-            // If either step ID is not on the canvas, sourceItem and targetItem stay null, and
-            // initGeneral will then throw when it reaches them.
+            // If either step ID is not on the canvas, the constructor throws before anything is
+            // added to the canvas.
             if (sItem != null && tItem != null)
             {
                 sourceItem = sItem; //<--- we are assigning the object to these source items
                 targetItem = tItem;
+            }
+            else
+            {
+                throw new InvalidOperationException("Arrow source or target step not found on canvas.");
             }
             initGeneral();
         }
