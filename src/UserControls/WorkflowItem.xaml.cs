@@ -8,9 +8,12 @@ namespace BRALEVAN.UserControls
     /// </summary>
     public partial class WorkflowItem : UserControl
     {
+        private Brush defaultBackground;
+
         public WorkflowItem(string str)
         {
             InitializeComponent();
+            defaultBackground = this.Background;
             tbWorkflow.Text = str;
             // Starts with no tooltip.
             setScheduled(false, "");
@@ -28,6 +31,7 @@ namespace BRALEVAN.UserControls
             else
             {
                 this.ToolTip = null;
+                this.Background = defaultBackground;
             }
         }
     }
