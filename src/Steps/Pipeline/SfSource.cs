@@ -88,7 +88,7 @@ namespace BRALEVAN.Steps.Pipeline
             {
                 try
                 {
-                    // An exception at any point, for example no connection selected, is swallowed,
+                    // An exception at any point, for example no connection selected, is reported,
                     // leaving the fields before it already assigned and the rest unchanged.
                     sourceConnection = w.cbSourceConnection.SelectedValue.ToString().Trim();
                     sourceCatalog = w.tbSourceCatalog.Text.Trim();
@@ -137,7 +137,10 @@ namespace BRALEVAN.Steps.Pipeline
 
                     setStepName("SF." + sourceTable);
                 }
-                catch { }
+                catch (Exception ex)
+                {
+                    error("Failed to apply settings: " + ex.Message);
+                }
             }
             w.Close();
         }
