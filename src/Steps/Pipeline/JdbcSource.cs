@@ -245,7 +245,7 @@ namespace BRALEVAN.Steps.Pipeline
                 sourceDbType.ToString(),
                 limit);
 
-            return sourceSQL.Replace("$EXTRACT_CONDITION", "|").Split('|')[0] + " " + limitCondition;
+            return sourceSQL.Split(new[] { "$EXTRACT_CONDITION" }, StringSplitOptions.None)[0] + " " + limitCondition;
         }
 
         public override void setImage()
