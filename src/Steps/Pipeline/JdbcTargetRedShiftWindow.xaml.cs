@@ -68,6 +68,8 @@ namespace BRALEVAN.Steps.Pipeline
             string savedCopy=step.loadOptionsArg.getString("cmd.copy");
             if(!string.IsNullOrEmpty(savedCopy))tbCopyCommand.Text=savedCopy;
             else tbCopyCommand.Text="copy $TARGET\r\nfrom 's3://$bucket.name/integrator/$GUID'\r\niam_role '$iam.role'\r\ndelimiter '|'\r\ngzip";
+            tbUploadCommand.Text=step.loadOptionsArg.getString("cmd.upload");
+            tbDeleteCommand.Text=step.loadOptionsArg.getString("cmd.delete");
         }
         private void btnRefresh_Click(object sender, System.Windows.RoutedEventArgs e)
         {
