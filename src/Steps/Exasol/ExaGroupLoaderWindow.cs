@@ -306,7 +306,8 @@ public partial class ExaGroupLoaderWindow : Window
             }
             schemaBrowser.Close();
             GlobalVariables.CURSOR_ACTIVE();
-            this.refreshSourceTables();
+            if (schemaBrowser.okPressed)
+                this.refreshSourceTables();
         }
         else
             MessageBox.Show("Please select source connection", "Error");

@@ -369,9 +369,10 @@ namespace BRALEVAN.Steps.Firebolt
                 }
                 win.Close();
                 // The cursor is reset here because the schema browser may leave it busy; refresh
-                // then reloads tables and clears mappings even when the dialog was cancelled.
+                // then reloads tables and clears mappings only when the dialog was confirmed.
                 GlobalVariables.CURSOR_ACTIVE();
-                this.refreshSourceTables();
+                if (win.okPressed)
+                    this.refreshSourceTables();
             }
             else
             {

@@ -427,9 +427,12 @@ namespace BRALEVAN.Steps.Redshift
                 // reloaded.
                 GlobalVariables.CURSOR_ACTIVE();
 
-                // Reloading runs even when the browser was cancelled. With a schema set, this
+                // Reloading runs only when the browser was confirmed. With a schema set, this
                 // clears the existing mappings.
-                refreshSourceTables();
+                if (window.okPressed)
+                {
+                    refreshSourceTables();
+                }
             }
             else
             {
