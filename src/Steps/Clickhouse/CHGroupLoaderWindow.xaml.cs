@@ -144,6 +144,7 @@ namespace BRALEVAN.Steps.Clickhouse
             tbSourceSchema.Text = "";
             lstTables.Clear();
             lstTarget.Clear();
+            listTargetTables.ItemsSource = lstTarget;
 
         } // end func
 
@@ -372,6 +373,7 @@ namespace BRALEVAN.Steps.Clickhouse
         private void BtnClear_Click(object sender, RoutedEventArgs e)
         {
             lstTarget.Clear();
+            listTargetTables.ItemsSource = lstTarget;
         }
 
         private void BtnDelete_Click(object sender, RoutedEventArgs e)

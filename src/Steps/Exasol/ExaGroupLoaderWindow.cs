@@ -92,6 +92,7 @@ public partial class ExaGroupLoaderWindow : Window
         this.tbSourceSchema.Text = "";
         this.lstTables.Clear();
         this.lstTarget.Clear();
+        this.listTargetTables.ItemsSource = (System.Collections.IEnumerable)this.lstTarget;
     }
 
     /// <summary>
@@ -271,6 +272,7 @@ public partial class ExaGroupLoaderWindow : Window
     private void BtnClear_Click(object sender, RoutedEventArgs e)
     {
         this.lstTarget.Clear();
+        this.listTargetTables.ItemsSource = (System.Collections.IEnumerable)this.lstTarget;
     }
 
     private void BtnDelete_Click(object sender, RoutedEventArgs e)

@@ -131,6 +131,7 @@ namespace BRALEVAN.Steps.Firebolt
             this.tbSourceSchema.Text = "";
             lstTables.Clear();
             this.lstTarget.Clear();
+            this.listTargetTables.ItemsSource = this.lstTarget;
         }
 
         /// <summary>

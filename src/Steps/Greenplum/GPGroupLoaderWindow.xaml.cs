@@ -149,6 +149,7 @@ namespace BRALEVAN.Steps.Greenplum
             tbSourceSchema.Text = "";
             lstTables.Clear();
             lstTarget.Clear();
+            listTargetTables.ItemsSource = lstTarget;
         }
         //******************************************
         private void refreshSourceTables()
@@ -340,6 +341,7 @@ namespace BRALEVAN.Steps.Greenplum
         private void BtnClear_Click(object sender, RoutedEventArgs e)
         {
             lstTarget.Clear();
+            listTargetTables.ItemsSource = lstTarget;
             return;
         }
 

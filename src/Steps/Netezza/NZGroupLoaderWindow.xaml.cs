@@ -103,6 +103,7 @@ namespace BRALEVAN.Steps.Netezza
             tbSourceSchema.Text = "";
             lstTables.Clear();
             lstTarget.Clear(); 
+            listTargetTables.ItemsSource = lstTarget;
         }
 
         private void refreshSourceTables()
@@ -272,6 +273,7 @@ namespace BRALEVAN.Steps.Netezza
         private void BtnClear_Click(object sender, RoutedEventArgs e)
         {
             lstTarget.Clear();
+            listTargetTables.ItemsSource = lstTarget;
         }
 
         private void BtnDelete_Click(object sender, RoutedEventArgs e)

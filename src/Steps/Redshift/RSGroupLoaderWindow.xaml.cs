@@ -157,6 +157,7 @@ namespace BRALEVAN.Steps.Redshift
 
             lstTables.Clear();
             lstTarget.Clear();
+            listTargetTables.ItemsSource = lstTarget;
         }
 
         // refresh source tables
@@ -377,6 +378,7 @@ namespace BRALEVAN.Steps.Redshift
         private void BtnClear_Click(object sender, RoutedEventArgs e)
         {
             lstTarget.Clear();
+            listTargetTables.ItemsSource = lstTarget;
         }
 
         // delete button

@@ -148,6 +148,7 @@ namespace BRALEVAN.Steps.Redshift
 			// along with the catalog and schema.
 			lstTables.Clear();
 			lstTarget.Clear();
+			listTargetTables.ItemsSource = lstTarget;
 		}
 
 		private void refreshSourceTables()
@@ -325,6 +326,7 @@ namespace BRALEVAN.Steps.Redshift
 		private void BtnClear_Click(object sender, RoutedEventArgs e)
 		{
 			lstTarget.Clear();
+			listTargetTables.ItemsSource = lstTarget;
 		}
 
 		private void BtnDelete_Click(object sender, RoutedEventArgs e)

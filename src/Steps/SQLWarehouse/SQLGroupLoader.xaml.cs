@@ -137,6 +137,7 @@ namespace BRALEVAN.Steps.SQLWarehouse
             tbSourceSchema.Text = "";
             lstTables.Clear();
             lstTarget.Clear();
+            listTargetTables.ItemsSource = lstTarget;
         }
 
         private void refreshSourceTables()
@@ -319,6 +320,7 @@ namespace BRALEVAN.Steps.SQLWarehouse
         private void BtnClear_Click(object sender, RoutedEventArgs e)
         {
             lstTarget.Clear();
+            listTargetTables.ItemsSource = lstTarget;
         }
 
 

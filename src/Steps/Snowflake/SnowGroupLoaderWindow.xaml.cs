@@ -111,6 +111,7 @@ namespace BRALEVAN.Steps.Snowflake
             tbSourceSchema.Text = "";
             lstTables.Clear();
             lstTarget.Clear();
+            listTargetTables.ItemsSource = lstTarget;
         }
 
         private void refreshSourceTables()
@@ -299,6 +300,7 @@ namespace BRALEVAN.Steps.Snowflake
         private void BtnClear_Click(object sender, RoutedEventArgs e)
         {
             lstTarget.Clear();
+            listTargetTables.ItemsSource = lstTarget;
         }
 
         private void BtnDelete_Click(object sender, RoutedEventArgs e)

@@ -172,6 +172,7 @@ namespace BRALEVAN.Steps.Spark
             tbSourceSchema.Text = "";
             lstTables.Clear();
             lstTarget.Clear();
+            listTargetTables.ItemsSource = lstTarget;
         }
 
         /// <summary>
@@ -423,6 +424,7 @@ namespace BRALEVAN.Steps.Spark
         private void BtnClear_Click(object sender, RoutedEventArgs e)
         {
             lstTarget.Clear();
+            listTargetTables.ItemsSource = lstTarget;
             refreshExportProfiles();
         }
 
