@@ -189,14 +189,14 @@ namespace BRALEVAN.Steps.Spark
         }
 
         /// <summary>
-        /// A missing column list is reported, yet the check still returns true, so it never blocks
-        /// the step.
+        /// A missing column list is reported and fails the check.
         /// </summary>
         public override bool checkMiddle()
         {
             if (outputColumns.Count == 0)
             {
                 error("Missing columns");
+                return false;
             }
             return true;
         }
