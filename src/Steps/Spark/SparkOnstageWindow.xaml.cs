@@ -224,8 +224,9 @@ namespace BRALEVAN.Steps.Spark
 
                 browser.Close();
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message, "Error");
             }
             // Runs after success, after a failed browse, and after a dismissed browse, but not
             // after the early validation returns.
