@@ -305,6 +305,7 @@ namespace BRALEVAN.GeneralWindow
                     long rv = MaestroServerRPC.client.executeAbcQuery(MaestroServerRPC.TOKEN, MaestroServerRPC.MUSER, cmd);
                     if (rv == 1)
                     {
+                        isCreate = false;
                         MaestroServerRPC.client.CONTROL_SYNC_CONNECTION(MaestroServerRPC.TOKEN, MaestroServerRPC.MUSER);
 
                         System.Threading.Thread.Sleep(TimeSpan.FromSeconds(10));
