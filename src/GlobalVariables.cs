@@ -730,22 +730,22 @@ namespace BRALEVAN
 
         public static string getValueCSV(List<SmartColumn> sourceList)
         {
-            string besm_values = "";
+            string columnList = "";
 
             // The loop starts at index 1, so the first element is never in the output. Labels are
             // 1-based positions: for [A, B, C] the result is "B --[2]\n,C --[3]".
             for (int i = 1; i < sourceList.Count; i++)
             {
-                if (besm_values.Length == 0)
+                if (columnList.Length == 0)
                 {
-                    besm_values = sourceList[i].tbColumnName.Text + " --[" + (i + 1).ToString() + "]";
+                    columnList = sourceList[i].tbColumnName.Text + " --[" + (i + 1).ToString() + "]";
                 }
                 else
                 {
-                    besm_values = besm_values + "\n," + sourceList[i].tbColumnName.Text + " --[" + (i + 1).ToString() + "]";
+                    columnList = columnList + "\n," + sourceList[i].tbColumnName.Text + " --[" + (i + 1).ToString() + "]";
                 }
             }
-            return besm_values;
+            return columnList;
         }
 
         public static string getProperName1(string name, bool isFile)
@@ -847,7 +847,7 @@ namespace BRALEVAN
 
         public static string extractLettersDigits(string inputStr, string replaceChar)
         {
-            string spl_num = "";
+            string result = "";
             foreach (char c in inputStr)
             {
                 // Unlike isAlphaNumeric, char.IsLetterOrDigit accepts Unicode letters and digits.
@@ -855,18 +855,18 @@ namespace BRALEVAN
                 // dropped in effect.
                 if (char.IsLetterOrDigit(c))
                 {
-                    spl_num += c;
-                    spl_num = spl_num.Trim();
+                    result += c;
+                    result = result.Trim();
                 }
                 else
                 {
                     // Each non-letter, non-digit character becomes one replaceChar, with no
                     // collapsing: "a--b" with "_" gives "a__b".
-                    spl_num += replaceChar;
-                    spl_num = spl_num.Trim();
+                    result += replaceChar;
+                    result = result.Trim();
                 }
             }
-            return spl_num;
+            return result;
         }
 
         public static int extractsInteger(string inputStr)

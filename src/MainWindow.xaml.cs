@@ -467,7 +467,7 @@ namespace BRALEVAN
         {
         }
 
-        private void v2Dashboard_Click(object sender, RoutedEventArgs e)
+        private void mLoadHistory_Click(object sender, RoutedEventArgs e)
         {
             string workflow = null;
             JobItem jobItem = getSelectedJobItem();

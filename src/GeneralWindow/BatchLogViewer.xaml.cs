@@ -83,7 +83,7 @@ namespace BRALEVAN.GeneralWindow
         {
         }
 
-        private void btnRefresh_ClickX(object sender, RoutedEventArgs e)
+        private void btnRefresh_Click(object sender, RoutedEventArgs e)
         {
             // The finally block restores the cursor even if the refresh throws.
             GlobalVariables.CURSOR_BUSY();

@@ -189,7 +189,7 @@ namespace BRALEVAN.GeneralWindow
                     // object's entries stay grouped in log order.
                     dgRuntimeMetrics.ItemsSource = tr_tm.getDataTableUpperNice().DefaultView;
                     // load the node tree ...
-                    string l1 = GlobalVariables.getQueryValueTupleAbc("select j.job_id from job j join batch_cycle_run_job b on j.job_id=b.job_id and b.batch_run_num=" + brun + " and upper(j.job_nm)=upper('" + bname.ToUpper().Trim().Replace("'", "''") + "')");
+                    string jobId = GlobalVariables.getQueryValueTupleAbc("select j.job_id from job j join batch_cycle_run_job b on j.job_id=b.job_id and b.batch_run_num=" + brun + " and upper(j.job_nm)=upper('" + bname.ToUpper().Trim().Replace("'", "''") + "')");
                     // The CTE keeps only the newest t_step_status row per (run, job, step) by
                     // create_ts. A step recorded several times therefore appears once, with its
                     // latest status.
@@ -197,7 +197,7 @@ namespace BRALEVAN.GeneralWindow
                     // Duration is in minutes with two decimals. For example, a start of 10:00:00
                     // and an end of 10:01:30 gives 90 / 60.0 = 1.50. It is null while end_ts is
                     // null.
-                    string sql1 = "select batch_run_num, job_id, step_id, step_name, step_type, step_status, to_char(start_ts,'MON-DD-YY HH24:MI') as started, to_char(end_ts,'MON-DD-YY HH24:MI') as ended, cast((extract(epoch from end_ts) - extract(epoch from start_ts))/60.0 as numeric(20,2)) as duration from t_step_status_cache where batch_run_num=" + brun + " and job_id=" + l1 + " order by update_ts";
+                    string sql1 = "select batch_run_num, job_id, step_id, step_name, step_type, step_status, to_char(start_ts,'MON-DD-YY HH24:MI') as started, to_char(end_ts,'MON-DD-YY HH24:MI') as ended, cast((extract(epoch from end_ts) - extract(epoch from start_ts))/60.0 as numeric(20,2)) as duration from t_step_status_cache where batch_run_num=" + brun + " and job_id=" + jobId + " order by update_ts";
                     MetaData.TableMatrix tm = GlobalVariables.getAbcTableMatrix(sql0 + " " + sql1, false);
                     for (int i = 1; i < tm.rowCount; i++)
                     {

@@ -217,29 +217,29 @@ namespace BRALEVAN.GeneralWindow
 
                     LogRunNumber lr = (LogRunNumber)(listRunHistory.SelectedItem);
 
-                    string xwf = ((LogWorkflow)(listWorkflow.SelectedItem)).tbBatchName.Text;
-                    string xrunNumber = ((LogRunNumber)(listRunHistory.SelectedItem)).runNumber;
+                    string workflowName = ((LogWorkflow)(listWorkflow.SelectedItem)).tbBatchName.Text;
+                    string runNumber = ((LogRunNumber)(listRunHistory.SelectedItem)).runNumber;
 
                     TableMatrix dqm = getAbcTableMatrix(
 
 
                             "select step_type, upper(metrics_object) as metrics_object, metrics_type, metrics_value, metrics_run_detail, updated_ts, ordinal as log_order " +
-                            "from metrics.data_quality_metrics where run_number=" + xrunNumber +
+                            "from metrics.data_quality_metrics where run_number=" + runNumber +
                             " order by 2,7", true);
 
                     dgRuntimeMetrics.ItemsSource = dqm.getDataTableUpperNice().DefaultView;
 
                     // The job name is compared case-insensitively. A quote in the name is doubled
                     // so it stays inside the SQL string literal.
-                    string jobId = getQueryValueTupleAbc("select j.job_id from job j join batch_cycle_run_job b on j.job_id=b.job_id and b.batch_run_num=" + xrunNumber +
-                        " and upper(j.job_nm)=upper('" + xwf.ToUpper().Trim().Replace("'", "''") + "')");
+                    string jobId = getQueryValueTupleAbc("select j.job_id from job j join batch_cycle_run_job b on j.job_id=b.job_id and b.batch_run_num=" + runNumber +
+                        " and upper(j.job_nm)=upper('" + workflowName.ToUpper().Trim().Replace("'", "''") + "')");
 
                      TableMatrix a = getAbcTableMatrix("select batch_run_num, job_id, step_id, step_name, step_type, step_status, " +
                        $"to_char(start_ts,'MON-DD-YY HH24:MI') as started, " +
                        $"to_char(end_ts,'MON-DD-YY HH24:MI') as ended, " +
                        $"cast( (extract(epoch from end_ts) - extract(epoch from start_ts))/60.0 as numeric(20,2)) as duration " +
 
-                       $"from t_step_status where batch_run_num={xrunNumber} and job_id=" + jobId + " order by update_ts", false);
+                       $"from t_step_status where batch_run_num={runNumber} and job_id=" + jobId + " order by update_ts", false);
                     
 
                     for (int i = 1; i < a.rowCount; i++)

@@ -23,8 +23,8 @@ namespace BRALEVAN.GeneralWindow
         {
             try
             {
-                string mur = MaestroService.MaestroServerRPC.client.getAbcQueryResult(MaestroService.MaestroServerRPC.TOKEN, MaestroService.MaestroServerRPC.MUSER, tbQuery.Text);
-                MetaData.TableMatrix tab = new MetaData.TableMatrix(mur, '\n', ',', true);
+                string queryResult = MaestroService.MaestroServerRPC.client.getAbcQueryResult(MaestroService.MaestroServerRPC.TOKEN, MaestroService.MaestroServerRPC.MUSER, tbQuery.Text);
+                MetaData.TableMatrix tab = new MetaData.TableMatrix(queryResult, '\n', ',', true);
                 dataGrid.ItemsSource = tab.getDataTable().DefaultView;
             }
             catch (SystemException exp)

@@ -60,13 +60,12 @@ namespace BRALEVAN.GeneralWindow
             // Matching is a case-insensitive substring test; an empty search matches every name
             // and restores the full list.
             string searchString = tbSearch.Text.ToLower();
-            string unionBreaker = searchString.ToLower();
 
             var result = from String in lstJobItems
                          select new { String }
                          into t1
-                         where t1.String.ToLower().StartsWith(unionBreaker)
-                               || t1.String.ToLower().Contains(unionBreaker)
+                         where t1.String.ToLower().StartsWith(searchString)
+                               || t1.String.ToLower().Contains(searchString)
                          select t1.String;
 
             listJobs.ItemsSource = result;

@@ -56,24 +56,24 @@ namespace BRALEVAN.Steps.Common
 
         public override void showInterface(object sender, System.EventArgs e)
         {
-            FileWatchWindow sss = new FileWatchWindow(this);
-            sss.Owner = getOwner();
-            sss.ShowDialog();
-            if (sss.okPressed)
+            FileWatchWindow window = new FileWatchWindow(this);
+            window.Owner = getOwner();
+            window.ShowDialog();
+            if (window.okPressed)
             {
-                this.sshConnectionName = sss.tbConnection.Text;
-                this.directory = sss.tbSourceDir.Text.Trim();
-                this.fileName = sss.tbFileName.Text.Trim();
+                this.sshConnectionName = window.tbConnection.Text;
+                this.directory = window.tbSourceDir.Text.Trim();
+                this.fileName = window.tbFileName.Text.Trim();
                 // SelectedValue is only non-null because the window's OK check requires both
                 // combos to have a selection.
-                this.maxWaitMinutes = sss.cbTimeout.SelectedValue.ToString();
-                this.checkIntervalMinutes = sss.cbInterval.SelectedValue.ToString();
-                this.successOnTimeout= sss.checkTimeoutSuccess.IsChecked.GetValueOrDefault();
-                this.deleteFileAfterFound= sss.checkDeleteFile.IsChecked.GetValueOrDefault();
+                this.maxWaitMinutes = window.cbTimeout.SelectedValue.ToString();
+                this.checkIntervalMinutes = window.cbInterval.SelectedValue.ToString();
+                this.successOnTimeout= window.checkTimeoutSuccess.IsChecked.GetValueOrDefault();
+                this.deleteFileAfterFound= window.checkDeleteFile.IsChecked.GetValueOrDefault();
             }
             // The window was only hidden on OK or Cancel, so it is closed here after its values
             // are read.
-            sss.Close();
+            window.Close();
         }
 
         public override void setImage()

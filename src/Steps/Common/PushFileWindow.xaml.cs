@@ -46,8 +46,8 @@ namespace BRALEVAN.Steps.Common
             try
             {
                 // The second list is optional; if its query fails, it is silently left out.
-                List<string> connsQX = GlobalVariables.getQueryValueTupleList("select connection_nm from connection2 where connection_type_cd='H' order by 1").ToList();
-                foreach (string conn in connsQX)
+                List<string> hdfsConnections = GlobalVariables.getQueryValueTupleList("select connection_nm from connection2 where connection_type_cd='H' order by 1").ToList();
+                foreach (string conn in hdfsConnections)
                 {
                     cbConnection.Items.Add(conn);
                 }

@@ -204,7 +204,7 @@ namespace BRALEVAN.Steps.Pipeline
         {
             // $COLUMNS is filled in below. $EXTRACT_CONDITION is left in the text for later
             // substitution. Schema and table are wrapped in double quotes as given.
-            string str1_5 = "SELECT $COLUMNS\nFROM \"" + schema + "\".\"" + table + "\"\n$EXTRACT_CONDITION";
+            string sqlTemplate = "SELECT $COLUMNS\nFROM \"" + schema + "\".\"" + table + "\"\n$EXTRACT_CONDITION";
             string value = "";
             // The column list is read with a "where 1=0" query, so only metadata is fetched and no
             // rows are returned.
@@ -222,7 +222,7 @@ namespace BRALEVAN.Steps.Pipeline
                     value = value + "\n  ," + getSelectAliasExpr(item.tbColumnName.Text);
                 }
             }
-            string value2 = str1_5.Replace("$COLUMNS", value);
+            string value2 = sqlTemplate.Replace("$COLUMNS", value);
             return value2;
         }
 

@@ -175,17 +175,17 @@ namespace BRALEVAN.Steps.Pipeline
         {
             try
             {
-                int howMany = 1;
+                int browseLevel = 1;
 
                 // An existing table needs a full catalog, schema and table pick (1). Otherwise the
                 // browser is opened with 3, and only catalog and schema are taken, because the new
                 // table's name is typed by the user.
                 if (checkExistingTable.IsChecked == false)
                 {
-                    howMany = 3;
+                    browseLevel = 3;
                 }
 
-                SchemaBrowser browse = new SchemaBrowser("onstage", cbConnection.SelectedValue.ToString(), howMany);
+                SchemaBrowser browse = new SchemaBrowser("onstage", cbConnection.SelectedValue.ToString(), browseLevel);
                 browse.Owner = this;
                 browse.ShowDialog();
                 if (browse.okPressed)
@@ -193,7 +193,7 @@ namespace BRALEVAN.Steps.Pipeline
                     tbCatalog.Text = browse.catalogObject.catalogValue;
                     tbSchema.Text = browse.catalogObject.schemaValue;
 
-                    if (howMany == 1)
+                    if (browseLevel == 1)
                     {
                         tbTable.Text = browse.catalogObject.tableValue;
                     }

@@ -219,13 +219,12 @@ namespace BRALEVAN.Steps.Pipeline
                 {
                     // For an existing table, target columns come from a query that returns no
                     // rows. Inner double quotes are doubled, so the schema a"b becomes "a""b".
-                    foreach(SmartColumn newss in GlobalVariables.getOnstageIntegratorColumnNamesFromTableTemplate(step.getJobType(),cbConnection.SelectedValue.ToString(), tbCatalog.Text, tbSchema.Text, tbTable.Text, "select * from \""+tbSchema.Text.Replace("\"","\"\"")+"\".\""+tbTable.Text.Replace("\"","\"\"")+"\" where 1=0"))
+                    foreach(SmartColumn targetColumn in GlobalVariables.getOnstageIntegratorColumnNamesFromTableTemplate(step.getJobType(),cbConnection.SelectedValue.ToString(), tbCatalog.Text, tbSchema.Text, tbTable.Text, "select * from \""+tbSchema.Text.Replace("\"","\"\"")+"\".\""+tbTable.Text.Replace("\"","\"\"")+"\" where 1=0"))
                     {
-                        SmartColumn newss1=newss.clone();
                         foreach(ColumnMap CM in listColumnMap.Items)
                         {
                             // Every map row gets the full list of target names to choose from.
-                            CM.cbTargetColumn.Items.Add(newss1.tbColumnName.Text);
+                            CM.cbTargetColumn.Items.Add(targetColumn.tbColumnName.Text);
                         }
                     }
                     foreach(ColumnMap CM in listColumnMap.Items)
@@ -239,11 +238,11 @@ namespace BRALEVAN.Steps.Pipeline
                 {
                     // For a new table, the targets are the step's own columns, so every name maps
                     // to itself.
-                    foreach(SmartColumn newss1 in container.lbColumns)
+                    foreach(SmartColumn column in container.lbColumns)
                     {
                         foreach(ColumnMap CM in listColumnMap.Items)
                         {
-                            CM.cbTargetColumn.Items.Add(newss1.tbColumnName.Text);
+                            CM.cbTargetColumn.Items.Add(column.tbColumnName.Text);
                         }
                     }
                     foreach(ColumnMap CM in listColumnMap.Items)

@@ -293,14 +293,14 @@ namespace BRALEVAN.Steps.Pipeline
                     {
                         SmartColumn sc = c.clone();
 
-                        foreach (ColumnMap ccmm in listColumnMap.Items)
+                        foreach (ColumnMap columnMap in listColumnMap.Items)
                         {
-                            ccmm.cbTargetColumn.Items.Add(sc.tbColumnName.Text);
+                            columnMap.cbTargetColumn.Items.Add(sc.tbColumnName.Text);
                         }
                     }
-                    foreach (ColumnMap ccmm in listColumnMap.Items)
+                    foreach (ColumnMap columnMap in listColumnMap.Items)
                     {
-                        GlobalVariables.selectComboValue(ccmm.cbTargetColumn, ccmm.tbSourceColumn.Text);
+                        GlobalVariables.selectComboValue(columnMap.cbTargetColumn, columnMap.tbSourceColumn.Text);
                     }
                 }
                 else
@@ -309,14 +309,14 @@ namespace BRALEVAN.Steps.Pipeline
                     // so those names are offered as targets.
                     foreach (SmartColumn c in container.lbColumns)
                     {
-                        foreach (ColumnMap ccmm in listColumnMap.Items)
+                        foreach (ColumnMap columnMap in listColumnMap.Items)
                         {
-                            ccmm.cbTargetColumn.Items.Add(c.tbColumnName.Text);
+                            columnMap.cbTargetColumn.Items.Add(c.tbColumnName.Text);
                         }
                     }
-                    foreach (ColumnMap ccmm in listColumnMap.Items)
+                    foreach (ColumnMap columnMap in listColumnMap.Items)
                     {
-                        GlobalVariables.selectComboValue(ccmm.cbTargetColumn, ccmm.tbSourceColumn.Text);
+                        GlobalVariables.selectComboValue(columnMap.cbTargetColumn, columnMap.tbSourceColumn.Text);
                     }
                 }
 

@@ -105,41 +105,41 @@ namespace BRALEVAN.Steps.Pipeline
         public override void showInterface(object sender, EventArgs e)
         {
             // Settings change only when OK was pressed; the window is closed in both cases.
-            OnstageDeltaWindow mi = new OnstageDeltaWindow(this);
-            mi.Owner = getOwner();
-            mi.ShowDialog();
-            if (mi.okPressed)
+            OnstageDeltaWindow window = new OnstageDeltaWindow(this);
+            window.Owner = getOwner();
+            window.ShowDialog();
+            if (window.okPressed)
             {
                 // The connection id is stored, not the text shown in the combo box.
-                sourceConnection = GlobalVariables.getSelectedComboConnectionId(mi.cbSourceConnection);
-                sourceDatabase = mi.tbSourceDatabase.Text.Trim();
-                sourceSchema = mi.tbSourceSchema.Text.Trim();
-                sourceTable = mi.cbSourceTable.Text.Trim();
-                sourceWatermarkExpression=mi.tbSourceWatermarkExpression.Text.Trim();
-                sourceQuery = mi.tbSourceQuery.Text.Trim();
+                sourceConnection = GlobalVariables.getSelectedComboConnectionId(window.cbSourceConnection);
+                sourceDatabase = window.tbSourceDatabase.Text.Trim();
+                sourceSchema = window.tbSourceSchema.Text.Trim();
+                sourceTable = window.cbSourceTable.Text.Trim();
+                sourceWatermarkExpression=window.tbSourceWatermarkExpression.Text.Trim();
+                sourceQuery = window.tbSourceQuery.Text.Trim();
 
-                targetConnection = GlobalVariables.getSelectedComboConnectionId(mi.cbTargetConnection);
-                targetDatabase = mi.tbTargetDatabase.Text.Trim();
-                targetSchema = mi.tbTargetSchema.Text.Trim();
-                targetTable = mi.cbTargetTable.Text.Trim();
-                targetQuery = mi.tbTargetQuery.Text.Trim();
+                targetConnection = GlobalVariables.getSelectedComboConnectionId(window.cbTargetConnection);
+                targetDatabase = window.tbTargetDatabase.Text.Trim();
+                targetSchema = window.tbTargetSchema.Text.Trim();
+                targetTable = window.cbTargetTable.Text.Trim();
+                targetQuery = window.tbTargetQuery.Text.Trim();
 
                 // Delay and initial watermark are kept untrimmed, unlike the other text fields.
-                delaySeconds = mi.tbDelaySeconds.Text;
-                initialWatermarkValue = mi.tbInitialWatermarkValue.Text;
-                targetWatermarkExpression = mi.tbTargetWatermarkExpression.Text.Trim();
+                delaySeconds = window.tbDelaySeconds.Text;
+                initialWatermarkValue = window.tbInitialWatermarkValue.Text;
+                targetWatermarkExpression = window.tbTargetWatermarkExpression.Text.Trim();
 
                 // Columns and links are cleared and rebuilt from the dialog, so only what the
                 // dialog shows is kept.
                 transitColumns.Clear();
                 outputColumns.Clear();
 
-                foreach (SmartColumn c in mi.sourceColumnContainer.lbColumns)
+                foreach (SmartColumn c in window.sourceColumnContainer.lbColumns)
                 {
                     transitColumns.Add(c.getColumnMeta());
                 }
 
-                foreach (SmartColumn c in mi.targetColumnContainer.lbColumns)
+                foreach (SmartColumn c in window.targetColumnContainer.lbColumns)
                 {
                     outputColumns.Add(c.getColumnMeta());
                 }
@@ -147,12 +147,12 @@ namespace BRALEVAN.Steps.Pipeline
                 setStepName("Load[" + targetSchema + "." + targetTable + "]");
 
                 columnMapper.clear();
-                foreach (ColumnMap cm in mi.listColumnMap.Items)
+                foreach (ColumnMap cm in window.listColumnMap.Items)
                 {
                     columnMapper.addLink(cm.tbSourceColumn.Text, cm.cbTargetColumn.Text);
                 }
             }
-            mi.Close();
+            window.Close();
         }
 
         public override void setImage()

@@ -120,29 +120,29 @@ namespace BRALEVAN.Steps.S32Schema
                     return;
                 }
 
-                S32FireSchemaWindow _rsw = new S32FireSchemaWindow(this);
-                _rsw.Owner = getOwner();
-                _rsw.ShowDialog();
-                if (_rsw.okPressed)
+                S32FireSchemaWindow window = new S32FireSchemaWindow(this);
+                window.Owner = getOwner();
+                window.ShowDialog();
+                if (window.okPressed)
                 {
-                    connection = getSelectedComboValue(_rsw.cbConnection);
-                    database = _rsw.tbCatalog.Text.Trim();
-                    schema = _rsw.tbSchema.Text.Trim();
-                    prefix = _rsw.tbPrefix.Text.Trim();
+                    connection = getSelectedComboValue(window.cbConnection);
+                    database = window.tbCatalog.Text.Trim();
+                    schema = window.tbSchema.Text.Trim();
+                    prefix = window.tbPrefix.Text.Trim();
 
                     // Profiles are replaced with clones of the dialog's items, so the step never
                     // shares profile objects with the window that is about to close.
                     profiles.Clear();
-                    foreach (FireProfile prof in _rsw.listLoadProfiles.Items)
+                    foreach (FireProfile prof in window.listLoadProfiles.Items)
                     {
                         profiles.Add(prof.clone());
                     }
 
                     // IsChecked is nullable, so an indeterminate checkbox is stored as false.
-                    isSymlinkView = _rsw.checkSymlinkView.IsChecked == true;
+                    isSymlinkView = window.checkSymlinkView.IsChecked == true;
                 }
 
-                _rsw.Close();
+                window.Close();
             }
             catch
             {

@@ -137,30 +137,30 @@ namespace BRALEVAN.Steps.S32Schema
                     return;
                 }
 
-                SynapseProfileLoaderWindow _rsw = new SynapseProfileLoaderWindow(this);
-                _rsw.Owner = getOwner();
-                _rsw.ShowDialog();
-                if (_rsw.okPressed)
+                SynapseProfileLoaderWindow window = new SynapseProfileLoaderWindow(this);
+                window.Owner = getOwner();
+                window.ShowDialog();
+                if (window.okPressed)
                 {
-                    connection = getSelectedComboValue(_rsw.cbConnection);
-                    database = _rsw.tbCatalog.Text.Trim();
-                    schema = _rsw.tbSchema.Text.Trim();
-                    prefix = _rsw.tbPrefix.Text.Trim();
+                    connection = getSelectedComboValue(window.cbConnection);
+                    database = window.tbCatalog.Text.Trim();
+                    schema = window.tbSchema.Text.Trim();
+                    prefix = window.tbPrefix.Text.Trim();
 
                     // Profiles are replaced with clones, so the step never holds objects owned by
                     // the closed dialog.
                     profiles.Clear();
-                    foreach (FireProfile prof in _rsw.listLoadProfiles.Items)
+                    foreach (FireProfile prof in window.listLoadProfiles.Items)
                     {
                         profiles.Add(prof.clone());
                     }
 
-                    isSymlinkView = _rsw.checkSymlinkView.IsChecked == true;
+                    isSymlinkView = window.checkSymlinkView.IsChecked == true;
                     // Read from the dialog's CLI connection combo box when OK is pressed.
-                    cliConnection = getSelectedComboValue(_rsw.cbCliConnection);
+                    cliConnection = getSelectedComboValue(window.cbCliConnection);
                 }
 
-                _rsw.Close();
+                window.Close();
             }
             catch
             {

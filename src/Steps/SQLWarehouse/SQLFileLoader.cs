@@ -117,35 +117,35 @@ WITH
         }
         public override void showInterface(object sender, EventArgs e)
         {
-            SQLFileLoaderWindow fileStep = new SQLFileLoaderWindow(this);
-            fileStep.Owner = getOwner();
-            fileStep.ShowDialog();
+            SQLFileLoaderWindow window = new SQLFileLoaderWindow(this);
+            window.Owner = getOwner();
+            window.ShowDialog();
 
             // Cancel leaves every field and the column list as they were.
-            if (fileStep.okPressed)
+            if (window.okPressed)
             {
-                isOnstage = fileStep.rbOnstage.IsChecked == true;
-                isSFTP = fileStep.rbSFTP.IsChecked == true;
-                isLocal = fileStep.rbLocal.IsChecked == true;
+                isOnstage = window.rbOnstage.IsChecked == true;
+                isSFTP = window.rbSFTP.IsChecked == true;
+                isLocal = window.rbLocal.IsChecked == true;
                 // Delta load is not a checkbox. It is on whenever at least one column is marked as
                 // a key.
-                enableDeltaLoad = fileStep.supportsMerge();
-                isDeleteLocalFile = fileStep.checkDeleteLoadedFiles.IsChecked == true;
-                localDir = fileStep.tbLocalDirectory.Text.Trim();
-                localFilePattern = fileStep.tbLocalFile.Text.Trim();
-                stageName = fileStep.tbStage.Text;
-                formatName = fileStep.tbFormat.Text;
-                loadOption = fileStep.tbLoadOption.Text.Trim();
+                enableDeltaLoad = window.supportsMerge();
+                isDeleteLocalFile = window.checkDeleteLoadedFiles.IsChecked == true;
+                localDir = window.tbLocalDirectory.Text.Trim();
+                localFilePattern = window.tbLocalFile.Text.Trim();
+                stageName = window.tbStage.Text;
+                formatName = window.tbFormat.Text;
+                loadOption = window.tbLoadOption.Text.Trim();
 
                 // The column list is replaced wholesale from the dialog, in the dialog's order.
                 outputColumns.Clear();
-                foreach (SmartColumn col in fileStep.container.lbColumns)
+                foreach (SmartColumn col in window.container.lbColumns)
                 {
                     outputColumns.Add(col.getColumnMeta());
                 }
             }
 
-            fileStep.Close();
+            window.Close();
         }
         public override void setImage()
         {

@@ -103,17 +103,17 @@ namespace BRALEVAN.Steps.Spark
 
    copyArrowToInput();
 
-   MLFeatureEngineerWindow myIntface = new MLFeatureEngineerWindow(this);
-   myIntface.Owner = getOwner();
-   myIntface.ShowDialog();
+   MLFeatureEngineerWindow window = new MLFeatureEngineerWindow(this);
+   window.Owner = getOwner();
+   window.ShowDialog();
 
-   if (myIntface.okPressed)
+   if (window.okPressed)
    {
 
     // The dialog list replaces the stored actions entirely; cancelling leaves them untouched.
     actions.Clear();
 
-    foreach (PipelineAction pipeActionItem in myIntface.listActions.Items)
+    foreach (PipelineAction pipeActionItem in window.listActions.Items)
     {
 
      PipelineAction actionItem = new PipelineAction();
@@ -130,7 +130,7 @@ namespace BRALEVAN.Steps.Spark
     // input columns.
     copyInputToOutput();
 
-    foreach (PipelineAction pipeActionItem in myIntface.listActions.Items)
+    foreach (PipelineAction pipeActionItem in window.listActions.Items)
     {
 
      // Output text is expected as "name [type]", e.g. "score [Double]" gives column "score" of
@@ -146,7 +146,7 @@ namespace BRALEVAN.Steps.Spark
 
    }
 
-   myIntface.Close();
+   window.Close();
   }
 
 

@@ -94,37 +94,37 @@ namespace BRALEVAN.Steps.Spark
 
    copyArrowToInput();
 
-   MLFeaturePredictorWindow myIntface = new MLFeaturePredictorWindow(this);
-   myIntface.Owner = getOwner();
-   myIntface.ShowDialog();
+   MLFeaturePredictorWindow window = new MLFeaturePredictorWindow(this);
+   window.Owner = getOwner();
+   window.ShowDialog();
 
-   if (myIntface.okPressed)
+   if (window.okPressed)
    {
-    featureColumns = GlobalVariables.flatten(myIntface.listFeatureColumns, ",");
-    topicPath = myIntface.cbTopicPath.Text;
-    modelPaths = GlobalVariables.flatten(myIntface.listModels, ",");
-    fileCount = myIntface.tbFileParts.Text;
-    idColumns = GlobalVariables.flatten(myIntface.listIdColumns, ",");
+    featureColumns = GlobalVariables.flatten(window.listFeatureColumns, ",");
+    topicPath = window.cbTopicPath.Text;
+    modelPaths = GlobalVariables.flatten(window.listModels, ",");
+    fileCount = window.tbFileParts.Text;
+    idColumns = GlobalVariables.flatten(window.listIdColumns, ",");
 
     // The step name uses the last path segment, e.g. "base/sales/churn" gives "churn".
     String [] topicPathItems = topicPath.Split('/');
     String topicName = topicPathItems[topicPathItems.Length - 1];
 
     // Singular wording only for exactly one model; zero uses the plural.
-    if (myIntface.listModels.Items.Count == 1)
+    if (window.listModels.Items.Count == 1)
     {
-     setStepName("Predict " + topicName + " with " + myIntface.listModels.Items.Count.ToString() + " model");
+     setStepName("Predict " + topicName + " with " + window.listModels.Items.Count.ToString() + " model");
     }
     else
     {
-     setStepName("Predict " + topicName + " with " + myIntface.listModels.Items.Count.ToString() + " models");
+     setStepName("Predict " + topicName + " with " + window.listModels.Items.Count.ToString() + " models");
     }
 
     // Output is rebuilt from scratch: the id columns copied from the input, then a fixed set of
     // scoring columns.
     outputColumns.Clear();
 
-    foreach (String instr in myIntface.listIdColumns.Items)
+    foreach (String instr in window.listIdColumns.Items)
     {
 
      // Cloned so changing the output column does not alter the input column metadata.
@@ -142,7 +142,7 @@ namespace BRALEVAN.Steps.Spark
    }
 
 
-   myIntface.Close();
+   window.Close();
   }
 
 

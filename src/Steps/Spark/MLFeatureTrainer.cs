@@ -91,21 +91,21 @@ namespace BRALEVAN.Steps.Spark
 
    copyArrowToInput();
 
-   MLFeatureTrainerWindow myIntface = new MLFeatureTrainerWindow(this);
-   myIntface.Owner = getOwner();
-   myIntface.ShowDialog();
+   MLFeatureTrainerWindow window = new MLFeatureTrainerWindow(this);
+   window.Owner = getOwner();
+   window.ShowDialog();
 
-   if (myIntface.okPressed)
+   if (window.okPressed)
    {
-    featureColumns = GlobalVariables.flatten(myIntface.listFeatureColumns, ",");
-    idColumns = GlobalVariables.flatten(myIntface.listIdColumns, ",");
-    labelColumns = GlobalVariables.flatten(myIntface.listLabelColumns, ",");
+    featureColumns = GlobalVariables.flatten(window.listFeatureColumns, ",");
+    idColumns = GlobalVariables.flatten(window.listIdColumns, ",");
+    labelColumns = GlobalVariables.flatten(window.listLabelColumns, ",");
 
     // Rebuilt as a comma-joined list, e.g. items "a" and "b" give "a,b"; no models gives an empty
     // string.
     modelNames = "";
 
-    foreach (String item in myIntface.listModels.Items)
+    foreach (String item in window.listModels.Items)
     {
      if (modelNames.Length == 0)
      {
@@ -118,22 +118,22 @@ namespace BRALEVAN.Steps.Spark
     }
 
 
-    modelTopicName = myIntface.tbModelTopicName.Text;
+    modelTopicName = window.tbModelTopicName.Text;
 
     // Singular wording only for exactly one model; zero uses the plural.
-    if (myIntface.listModels.Items.Count == 1)
+    if (window.listModels.Items.Count == 1)
     {
-     setStepName("Train " + modelTopicName + " with " + myIntface.listModels.Items.Count.ToString() + " model");
+     setStepName("Train " + modelTopicName + " with " + window.listModels.Items.Count.ToString() + " model");
     }
     else
     {
-     setStepName("Train " + modelTopicName + " with " + myIntface.listModels.Items.Count.ToString() + " models");
+     setStepName("Train " + modelTopicName + " with " + window.listModels.Items.Count.ToString() + " models");
     }
 
 
    }
 
-   myIntface.Close();
+   window.Close();
   }
 
 
