@@ -409,27 +409,27 @@ namespace BRALEVAN
 
         public static bool matchSemi(string str1, string str2)
         {
-            string str1_clone = "aaa";
-            string str2_clone = "bbb";
+            string longer;
+            string shorter;
 
             // Lengths are compared before trimming; for equal lengths str2 is the one searched.
             // Either way the longer string must contain the shorter, ignoring case and outer
             // whitespace: "Cust_ID" and "id" match.
             if (str1.Length > str2.Length)
             {
-                str1_clone = str1.ToLower().Trim();
-                str2_clone = str2.ToLower().Trim();
+                longer = str1.ToLower().Trim();
+                shorter = str2.ToLower().Trim();
             }
             else
             {
-                str1_clone = str2.ToLower().Trim();
-                str2_clone = str1.ToLower().Trim();
+                longer = str2.ToLower().Trim();
+                shorter = str1.ToLower().Trim();
             }
             
             
             try
             {
-                if (str1_clone.Contains(str2_clone) == true)
+                if (longer.Contains(shorter) == true)
                 {
                     return true;
                 }
@@ -748,7 +748,7 @@ namespace BRALEVAN
             return columnList;
         }
 
-        public static string getProperName1(string name, bool isFile)
+        public static string getProperNameKeepCase(string name, bool isFile)
         {
             name = name.Replace(".xml", "").Replace(".XML", "");
             string proper_name = "";
@@ -791,7 +791,7 @@ namespace BRALEVAN
                 }
             }
             proper_name = proper_name.Trim().Trim();
-            // Same rules as getProperName1 plus upper-casing: "my-file.xml" gives "MY_FILE".
+            // Same rules as getProperNameKeepCase plus upper-casing: "my-file.xml" gives "MY_FILE".
             return proper_name.Replace("__", "_").ToUpper();
         }
 

@@ -433,7 +433,7 @@ namespace BRALEVAN.UserControls
                         // the chosen case.
                         if (rw.cbPascalCasing.Text.ToLower().Contains("true"))
                         {
-                            sc.tbColumnName.Text = GlobalVariables.getProperName1(sc.tbColumnName.Text, false);
+                            sc.tbColumnName.Text = GlobalVariables.getProperNameKeepCase(sc.tbColumnName.Text, false);
                         }
 
                         if (rw.cbCasing.Text.ToLower().Contains("upper"))

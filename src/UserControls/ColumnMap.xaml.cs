@@ -16,13 +16,13 @@ namespace BRALEVAN.UserControls
             tbSourceColumn.Text = source_column;
             cbTargetColumn.Items.Add(target_column);
             cbTargetColumn.SelectedIndex = 0;
-            setColor1();
+            clearFlag();
         }
 
         /// <summary>
         /// Base colour, used to clear the flag of an earlier check.
         /// </summary>
-        public void setColor1()
+        public void clearFlag()
         {
             this.Background = Brushes.Transparent;
         }
@@ -31,7 +31,7 @@ namespace BRALEVAN.UserControls
         /// Turns this row and every other row that loads the same target red. Unmapped rows (an
         /// empty or "&lt;empty&gt;" target) are never flagged, since ColumnMapper keeps them too.
         /// </summary>
-        public void isRedFlag(ListBox list)
+        public void flagDuplicateTargets(ListBox list)
         {
             if (GlobalVariables.isNullOrEmpty(cbTargetColumn.Text))
             {

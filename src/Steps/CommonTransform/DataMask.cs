@@ -93,14 +93,14 @@ namespace BRALEVAN.Steps.CommonTransform
                 copyInputToTransit();
             }
 
-            DataMaskWindow draw = new DataMaskWindow(this);
-            draw.Owner = getOwner();
-            draw.ShowDialog();
-            if (draw.okPressed)
+            DataMaskWindow window = new DataMaskWindow(this);
+            window.Owner = getOwner();
+            window.ShowDialog();
+            if (window.okPressed)
             {
-                maskFunction = draw.tbMaskFunction.Text.Trim();
-                returnType = draw.tbReturnType.Text.Trim();
-                postFix = draw.tbPostFix.Text.Trim();
+                maskFunction = window.tbMaskFunction.Text.Trim();
+                returnType = window.tbReturnType.Text.Trim();
+                postFix = window.tbPostFix.Text.Trim();
 
                 // Input columns are re-copied from the arrow with isExpression cleared, so they
                 // always describe the raw upstream columns.
@@ -112,7 +112,7 @@ namespace BRALEVAN.Steps.CommonTransform
                 }
 
                 transitColumns.Clear();
-                foreach (SmartColumn s in draw.container.lbColumns)
+                foreach (SmartColumn s in window.container.lbColumns)
                 {
                     ColumnMeta ci = s.getColumnMeta();
                     if (ci.hasCTag("mask"))
@@ -130,7 +130,7 @@ namespace BRALEVAN.Steps.CommonTransform
                 // e.g. "email" with postFix "_h" becomes "email_h", and refer to the transit
                 // column by name.
                 outputColumns.Clear();
-                foreach (SmartColumn s in draw.container.lbColumns)
+                foreach (SmartColumn s in window.container.lbColumns)
                 {
                     ColumnMeta ci = s.getColumnMeta();
                     if (ci.hasCTag("mask"))
@@ -145,7 +145,7 @@ namespace BRALEVAN.Steps.CommonTransform
                 }
             }
 
-            draw.Close();
+            window.Close();
         }
 
         public override void setImage()

@@ -67,25 +67,25 @@ namespace BRALEVAN.Steps.CommonTransform
                 return;
             }
 
-            DeDupeWindow draw = new DeDupeWindow(this);
-            draw.Owner = getOwner();
-            draw.ShowDialog();
-            if (draw.okPressed)
+            DeDupeWindow window = new DeDupeWindow(this);
+            window.Owner = getOwner();
+            window.ShowDialog();
+            if (window.okPressed)
             {
                 // Key columns are rebuilt from the checked rows, in the dialog's row order.
                 keyColumns.Clear();
-                foreach (SmartColumn s in draw.container.lbColumns)
+                foreach (SmartColumn s in window.container.lbColumns)
                 {
                     if (s.checkKey.IsChecked == true)
                     {
                         keyColumns.Add(s.tbColumnName.Text);
                     }
                 }
-                sortExpression = draw.tbOrders.Text.Trim();
-                expressionTemplate = draw.tbExpressionTemplate.Text.Trim();
+                sortExpression = window.tbOrders.Text.Trim();
+                expressionTemplate = window.tbExpressionTemplate.Text.Trim();
             }
 
-            draw.Close();
+            window.Close();
 
             // Input and output metadata are refreshed from the arrow even on Cancel, since
             // deduplication passes columns through unchanged.

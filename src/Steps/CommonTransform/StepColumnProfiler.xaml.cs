@@ -183,10 +183,10 @@ namespace BRALEVAN.Steps.CommonTransform
         {
             // After the profile editor closes the grid is reloaded from the database, so new or
             // edited profiles appear whatever the editor returned.
-            ProfileConfig draw = new ProfileConfig(false, step.getJobType());
-            draw.Owner = this;
-            draw.ShowDialog();
-            draw.Close();
+            ProfileConfig profileConfig = new ProfileConfig(false, step.getJobType());
+            profileConfig.Owner = this;
+            profileConfig.ShowDialog();
+            profileConfig.Close();
             refreshData();
         }
 
@@ -196,15 +196,15 @@ namespace BRALEVAN.Steps.CommonTransform
             {
                 DataRowView dr = (DataRowView)dgProfiles.SelectedItem;
 
-                ProfileConfig draw = new ProfileConfig(true, step.getJobType());
-                draw.Owner = this;
+                ProfileConfig profileConfig = new ProfileConfig(true, step.getJobType());
+                profileConfig.Owner = this;
                 // Columns 0, 1 and 2 follow the select order in refreshData: name, description,
                 // metrics SQL.
-                draw.tbName.Text = dr[0].ToString().Trim();
-                draw.tbDescription.Text = dr[1].ToString().Trim();
-                draw.tbSQL.Text = dr[2].ToString().Trim();
-                draw.ShowDialog();
-                draw.Close();
+                profileConfig.tbName.Text = dr[0].ToString().Trim();
+                profileConfig.tbDescription.Text = dr[1].ToString().Trim();
+                profileConfig.tbSQL.Text = dr[2].ToString().Trim();
+                profileConfig.ShowDialog();
+                profileConfig.Close();
                 refreshData();
             }
         }

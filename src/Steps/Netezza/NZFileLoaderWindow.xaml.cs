@@ -116,19 +116,19 @@ namespace BRALEVAN.Steps.Netezza
         {
             try
             {
-                SchemaBrowser sc = new SchemaBrowser(step.getJobType(), step.getPlatformID(), 1);
-                sc.Owner = this;
-                sc.ShowDialog();
+                SchemaBrowser browser = new SchemaBrowser(step.getJobType(), step.getPlatformID(), 1);
+                browser.Owner = this;
+                browser.ShowDialog();
 
-                if (sc.okPressed)
+                if (browser.okPressed)
                 {
                     container.lbColumns.Clear();
-                    foreach (SmartColumn c in sc.getMppColumnNamesTable())
+                    foreach (SmartColumn c in browser.getMppColumnNamesTable())
                     {
                         container.lbColumns.Add(c.clone());
                     }
                 }
-                sc.Close();
+                browser.Close();
                 GlobalVariables.CURSOR_ACTIVE();
             }
             catch

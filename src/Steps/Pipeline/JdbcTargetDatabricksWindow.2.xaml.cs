@@ -345,13 +345,13 @@ namespace BRALEVAN.Steps.Pipeline
             {
                 // All colours are reset first, so flags left over from an earlier check don't
                 // persist.
-                map.setColor1();
+                map.clearFlag();
             }
             foreach (ColumnMap map in listColumnMap.Items)
             {
                 // Each map checks itself against the whole list, so checks that span rows are
                 // possible.
-                map.isRedFlag(listColumnMap);
+                map.flagDuplicateTargets(listColumnMap);
             }
         }
 

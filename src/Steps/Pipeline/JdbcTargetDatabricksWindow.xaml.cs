@@ -332,11 +332,11 @@ namespace BRALEVAN.Steps.Pipeline
         {
             foreach (ColumnMap columnMap in listColumnMap.Items)
             {
-                columnMap.setColor1();
+                columnMap.clearFlag();
             }
             foreach (ColumnMap columnMap in listColumnMap.Items)
             {
-                columnMap.isRedFlag(listColumnMap);
+                columnMap.flagDuplicateTargets(listColumnMap);
             }
         }
 

@@ -268,12 +268,12 @@ namespace BRALEVAN.Steps.Pipeline
             //cleanup
             foreach (ColumnMap map in listColumnMap.Items)
             {
-                map.setColor1();
+                map.clearFlag();
             }
             //at the end check
             foreach (ColumnMap map in listColumnMap.Items)
             {
-                map.isRedFlag(listColumnMap);
+                map.flagDuplicateTargets(listColumnMap);
             }
         }
 

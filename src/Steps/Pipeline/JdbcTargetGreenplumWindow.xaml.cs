@@ -314,12 +314,12 @@ namespace BRALEVAN.Steps.Pipeline
             {
                 // All rows are reset first so highlights from an earlier check don't remain on
                 // rows that are now valid.
-                c.setColor1();
+                c.clearFlag();
             }
 
             foreach (ColumnMap c in listColumnMap.Items)
             {
-                c.isRedFlag(listColumnMap);
+                c.flagDuplicateTargets(listColumnMap);
             }
         }
 

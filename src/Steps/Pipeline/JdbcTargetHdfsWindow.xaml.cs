@@ -269,12 +269,12 @@ namespace BRALEVAN.Steps.Pipeline
             foreach (ColumnMap c in listColumnMap.Items)
             {
                 // Clears old highlights before flagging, so only current problems show.
-                c.setColor1();
+                c.clearFlag();
             }
 
             foreach (ColumnMap c in listColumnMap.Items)
             {
-                c.isRedFlag(listColumnMap);
+                c.flagDuplicateTargets(listColumnMap);
             }
         }
 

@@ -242,12 +242,12 @@ namespace BRALEVAN.Steps.Pipeline
             // earlier flag.
             foreach (ColumnMap cm in listColumnMap.Items)
             {
-                cm.setColor1();
+                cm.clearFlag();
             }
 
             foreach (ColumnMap cm in listColumnMap.Items)
             {
-                cm.isRedFlag(listColumnMap);
+                cm.flagDuplicateTargets(listColumnMap);
             }
         }
 

@@ -131,12 +131,12 @@ namespace BRALEVAN.Steps.Pipeline
             // Reset all colours before flagging so no flag is wiped by a later reset.
             foreach (ColumnMap cm in listColumnMap.Items)
             {
-                cm.setColor1();
+                cm.clearFlag();
             }
 
             foreach (ColumnMap cm in listColumnMap.Items)
             {
-                cm.isRedFlag(listColumnMap);
+                cm.flagDuplicateTargets(listColumnMap);
             }
         }
     }

@@ -263,11 +263,11 @@ namespace BRALEVAN.Steps.Pipeline
             // All rows are reset before flagging, so flags from an earlier check do not remain.
             foreach(ColumnMap CM in listColumnMap.Items)
             {
-                CM.setColor1();
+                CM.clearFlag();
             }
             foreach(ColumnMap CM in listColumnMap.Items)
             {
-                CM.isRedFlag(listColumnMap);
+                CM.flagDuplicateTargets(listColumnMap);
             }
         }
 

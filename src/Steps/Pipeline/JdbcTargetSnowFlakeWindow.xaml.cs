@@ -300,15 +300,15 @@ namespace BRALEVAN.Steps.Pipeline
 
         private void btnCheckMap_Click(object sender, RoutedEventArgs e)
         {
-            // Every row is reset first so that isRedFlag only marks the current problems; if this
+            // Every row is reset first so that flagDuplicateTargets only marks the current problems; if this
             // were merged into one loop, rows already checked would be repainted.
             foreach (ColumnMap t in listColumnMap.Items)
             {
-                t.setColor1();
+                t.clearFlag();
             }
             foreach (ColumnMap t in listColumnMap.Items)
             {
-                t.isRedFlag(listColumnMap);
+                t.flagDuplicateTargets(listColumnMap);
             }
         }
 

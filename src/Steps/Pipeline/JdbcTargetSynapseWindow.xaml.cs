@@ -308,16 +308,16 @@ namespace BRALEVAN.Steps.Pipeline
 		}
 		private void btnCheckMap_Click(object sender, RoutedEventArgs e)
 		{
-			// All rows are reset first, because isRedFlag compares each row against the whole
+			// All rows are reset first, because flagDuplicateTargets compares each row against the whole
 			// list.
 			foreach (object item in this.listColumnMap.Items)
 			{
-				((UserControls.ColumnMap)item).setColor1();
+				((UserControls.ColumnMap)item).clearFlag();
 			}
 
 			foreach (object item in this.listColumnMap.Items)
 			{
-				((UserControls.ColumnMap)item).isRedFlag(this.listColumnMap);
+				((UserControls.ColumnMap)item).flagDuplicateTargets(this.listColumnMap);
 			}
 		}
 

@@ -339,13 +339,13 @@ namespace BRALEVAN.Steps.Pipeline
             // 1. verify attributes
             foreach (ColumnMap columnMap in listColumnMap.Items)
             {
-                columnMap.setColor1();
+                columnMap.clearFlag();
             }
 
             // 2. verify warning
             foreach (ColumnMap columnMap in listColumnMap.Items)
             {
-                columnMap.isRedFlag(listColumnMap);
+                columnMap.flagDuplicateTargets(listColumnMap);
             }
         }
 

@@ -420,12 +420,12 @@ namespace BRALEVAN.Steps.Pipeline
             // set color1
             foreach (UserControls.ColumnMap cm in listColumnMap.Items)
             {
-                cm.setColor1();
+                cm.clearFlag();
             }
             // setColor2 for error mapping
             foreach (UserControls.ColumnMap cm in listColumnMap.Items)
             {
-                cm.isRedFlag(listColumnMap);
+                cm.flagDuplicateTargets(listColumnMap);
             }
         }
 

@@ -60,20 +60,20 @@ namespace BRALEVAN.Steps.Spark
             // Input metadata must be copied from the incoming arrow before the dialog lists the
             // available columns.
             copyArrowToInput();
-            MLPolyFeatureEngineerWindow step = new MLPolyFeatureEngineerWindow(this);
-            step.Owner = getOwner();
-            step.ShowDialog();
-            if (step.okPressed)
+            MLPolyFeatureEngineerWindow window = new MLPolyFeatureEngineerWindow(this);
+            window.Owner = getOwner();
+            window.ShowDialog();
+            if (window.okPressed)
             {
-                transName = GlobalVariables.getSelectedComboValue(step.tbTransName);
-                transType = GlobalVariables.getSelectedComboValue(step.tbTransType);
+                transName = GlobalVariables.getSelectedComboValue(window.tbTransName);
+                transType = GlobalVariables.getSelectedComboValue(window.tbTransType);
 
                 // Both lists are rebuilt from the dialog, so the previous selection never carries
                 // over.
                 transInput = "";
                 transOutput = "";
 
-                foreach (string str in step.listInputColumns.Items)
+                foreach (string str in window.listInputColumns.Items)
                 {
                     if (transInput.Length == 0)
                     {
@@ -88,7 +88,7 @@ namespace BRALEVAN.Steps.Spark
                 // Output columns start as a copy of the inputs, and each transformation output is
                 // appended after them.
                 copyInputToOutput();
-                foreach (string str in step.listOutputColumns.Items)
+                foreach (string str in window.listOutputColumns.Items)
                 {
                     if (transOutput.Length == 0)
                     {
@@ -107,7 +107,7 @@ namespace BRALEVAN.Steps.Spark
                 }
             }
 
-            step.Close();
+            window.Close();
         }
 
         public override void setImage()

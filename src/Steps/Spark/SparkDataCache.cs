@@ -52,15 +52,15 @@ namespace BRALEVAN.Steps.Spark
             }
 
             copyArrowToInput();
-            SparkDataCacheWindow step = new SparkDataCacheWindow(this);
-            step.Owner = getOwner();
-            step.ShowDialog();
-            if (step.okPressed)
+            SparkDataCacheWindow window = new SparkDataCacheWindow(this);
+            window.Owner = getOwner();
+            window.ShowDialog();
+            if (window.okPressed)
             {
-                storageLevel = GlobalVariables.getSelectedComboValue(step.cbStorageLevel);
+                storageLevel = GlobalVariables.getSelectedComboValue(window.cbStorageLevel);
             }
 
-            step.Close();
+            window.Close();
 
             // Outputs are refreshed even after Cancel so they follow any change in the incoming
             // columns.
