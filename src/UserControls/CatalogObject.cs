@@ -76,7 +76,7 @@ namespace BRALEVAN.UserControls
                         // The count is set before the query so that an exception still marks the
                         // node as loaded.
                         childrenCount = 0;
-                        ((ItemsControl)this).Items.Clear();
+                        this.Items.Clear();
 
                         // Names are compared case-insensitively through upper() on both sides, so
                         // catalog "Sales" matches rows stored as "SALES".
@@ -89,7 +89,7 @@ namespace BRALEVAN.UserControls
                             catalog.catalogValue = this.catalogValue;
                             catalog.schemaValue = value;
                             catalog.Header = value + " (Schema)";
-                            ((ItemsControl)this).Items.Add((object)catalog);
+                            this.Items.Add(catalog);
                             childrenCount++;
                         }
 
@@ -99,7 +99,7 @@ namespace BRALEVAN.UserControls
                     {
                         GlobalVariables.CURSOR_ACTIVE();
                     }
-                    ((HeaderedItemsControl)this).Header = (object)(catalogValue + " (" + childrenCount + " schemas)");
+                    this.Header = catalogValue + " (" + childrenCount + " schemas)";
                     ((TreeViewItem)this).IsExpanded = true;
                 }
                 else if (this.isSchema && selectionMode != 3)
@@ -111,7 +111,7 @@ namespace BRALEVAN.UserControls
                     try
                     {
                         childrenCount = 0;
-                        ((ItemsControl)this).Items.Clear();
+                        this.Items.Clear();
 
                         //tables
                         List<string> tables = GlobalVariables.getQueryValueTupleList("select table_name from public.t_jdbc_table where upper(driver_name)=upper('" + sqlText(driverName) + "') and upper(database_name)=upper('" + sqlText(catalogValue) + "') and upper(schema_name)=upper('" + sqlText(schemaValue) + "') order by 1").ToList();
@@ -122,7 +122,7 @@ namespace BRALEVAN.UserControls
                             catalog.schemaValue = this.schemaValue;
                             catalog.tableValue = value;
                             catalog.Header = value + " (Table)";
-                            ((ItemsControl)this).Items.Add((object)catalog);
+                            this.Items.Add(catalog);
                             childrenCount++;
                             tableCount++;
                         }
@@ -134,7 +134,7 @@ namespace BRALEVAN.UserControls
                         GlobalVariables.CURSOR_ACTIVE();
                     }
                     GlobalVariables.CURSOR_ACTIVE();
-                    ((HeaderedItemsControl)this).Header = (object)(schemaValue + " (" + tableCount + " tables, " + viewCount + " views)");
+                    this.Header = schemaValue + " (" + tableCount + " tables, " + viewCount + " views)";
                     ((TreeViewItem)this).IsExpanded = true;
                 }
                 // Runs on every call that takes the driver path, including early returns from
@@ -152,7 +152,7 @@ namespace BRALEVAN.UserControls
                 try
                 {
                     childrenCount = 0;
-                    ((ItemsControl)this).Items.Clear();
+                    this.Items.Clear();
 
                     // The job type picks the server call: onstage jobs use the onstage lookup, and
                     // all other job types use the MPP lookup, which also receives jobType.
@@ -165,7 +165,7 @@ namespace BRALEVAN.UserControls
                             catalog.catalogValue = this.catalogValue;
                             catalog.schemaValue = value;
                             catalog.Header = value + " (Schema)";
-                            ((ItemsControl)this).Items.Add((object)catalog);
+                            this.Items.Add(catalog);
                             childrenCount++;
                         }
                         GlobalVariables.CURSOR_ACTIVE();
@@ -179,7 +179,7 @@ namespace BRALEVAN.UserControls
                             catalog.catalogValue = this.catalogValue;
                             catalog.schemaValue = value;
                             catalog.Header = value + " (Schema)";
-                            ((ItemsControl)this).Items.Add((object)catalog);
+                            this.Items.Add(catalog);
                             childrenCount++;
                         }
                         GlobalVariables.CURSOR_ACTIVE();
@@ -189,7 +189,7 @@ namespace BRALEVAN.UserControls
                 {
                     GlobalVariables.CURSOR_ACTIVE();
                 }
-                ((HeaderedItemsControl)this).Header = (object)(catalogValue + " (" + childrenCount + " schemas)");
+                this.Header = catalogValue + " (" + childrenCount + " schemas)";
                 ((TreeViewItem)this).IsExpanded = true;
             }
             else if (this.isSchema && selectionMode != 3)
@@ -202,7 +202,7 @@ namespace BRALEVAN.UserControls
                 try
                 {
                     childrenCount = 0;
-                    ((ItemsControl)this).Items.Clear();
+                    this.Items.Clear();
 
                     if (GlobalVariables.match(jobType, "onstage"))
                     {
@@ -214,7 +214,7 @@ namespace BRALEVAN.UserControls
                             catalog.schemaValue = this.schemaValue;
                             catalog.tableValue = value;
                             catalog.Header = value + " (Table)";
-                            ((ItemsControl)this).Items.Add((object)catalog);
+                            this.Items.Add(catalog);
                             childrenCount++;
                             tableCount++;
                         }
@@ -229,7 +229,7 @@ namespace BRALEVAN.UserControls
                             catalog.schemaValue = this.schemaValue;
                             catalog.tableValue = value;
                             catalog.Header = value + " (Table)";
-                            ((ItemsControl)this).Items.Add((object)catalog);
+                            this.Items.Add(catalog);
                             childrenCount++;
                             tableCount++;
                         }
@@ -248,7 +248,7 @@ namespace BRALEVAN.UserControls
                         catalog.tableValue = value;
                         catalog.viewValue = value;
                         catalog.Header = value + " (View)";
-                        ((ItemsControl)this).Items.Add((object)catalog);
+                        this.Items.Add(catalog);
                         childrenCount++;
                         viewCount++;
                     }
@@ -261,7 +261,7 @@ namespace BRALEVAN.UserControls
                 }
 
                 GlobalVariables.CURSOR_ACTIVE();
-                ((HeaderedItemsControl)this).Header = (object)(schemaValue + " (" + tableCount + " tables, " + viewCount + " views)");
+                this.Header = schemaValue + " (" + tableCount + " tables, " + viewCount + " views)";
                 ((TreeViewItem)this).IsExpanded = true;
             }
             // Resets the cursor for table nodes and for nodes that are already loaded, which skip

@@ -22,35 +22,35 @@ public partial class ExaGroupLoaderWindow : Window
         // defaults of "4" and "1.05" stay selected.
         InitializeComponent();
         GlobalVariables.ApplyStepWindowIcon(this);
-        cbParts.Items.Add((object)"2");
-        cbParts.Items.Add((object)"4");
-        cbParts.Items.Add((object)"6");
-        cbParts.Items.Add((object)"8");
-        cbParts.Items.Add((object)"10");
-        cbParts.Items.Add((object)"12");
-        cbParts.Items.Add((object)"16");
-        cbParts.Items.Add((object)"20");
-        cbParts.Items.Add((object)"25");
-        cbParts.Items.Add((object)"32");
-        cbParts.Items.Add((object)"40");
-        cbParts.Items.Add((object)"50");
-        cbParts.Items.Add((object)"64");
-        cbParts.Items.Add((object)"80");
-        cbParts.Items.Add((object)"92");
-        cbParts.Items.Add((object)"100");
-        cbParts.Items.Add((object)"128");
+        cbParts.Items.Add("2");
+        cbParts.Items.Add("4");
+        cbParts.Items.Add("6");
+        cbParts.Items.Add("8");
+        cbParts.Items.Add("10");
+        cbParts.Items.Add("12");
+        cbParts.Items.Add("16");
+        cbParts.Items.Add("20");
+        cbParts.Items.Add("25");
+        cbParts.Items.Add("32");
+        cbParts.Items.Add("40");
+        cbParts.Items.Add("50");
+        cbParts.Items.Add("64");
+        cbParts.Items.Add("80");
+        cbParts.Items.Add("92");
+        cbParts.Items.Add("100");
+        cbParts.Items.Add("128");
         GlobalVariables.selectComboValue(cbParts, "4");
-        cbGrowth.Items.Add((object)"1.05");
-        cbGrowth.Items.Add((object)"1.07");
-        cbGrowth.Items.Add((object)"1.10");
-        cbGrowth.Items.Add((object)"1.15");
-        cbGrowth.Items.Add((object)"1.20");
-        cbGrowth.Items.Add((object)"1.25");
-        cbGrowth.Items.Add((object)"1.30");
-        cbGrowth.Items.Add((object)"1.35");
-        cbGrowth.Items.Add((object)"1.40");
-        cbGrowth.Items.Add((object)"1.45");
-        cbGrowth.Items.Add((object)"1.50");
+        cbGrowth.Items.Add("1.05");
+        cbGrowth.Items.Add("1.07");
+        cbGrowth.Items.Add("1.10");
+        cbGrowth.Items.Add("1.15");
+        cbGrowth.Items.Add("1.20");
+        cbGrowth.Items.Add("1.25");
+        cbGrowth.Items.Add("1.30");
+        cbGrowth.Items.Add("1.35");
+        cbGrowth.Items.Add("1.40");
+        cbGrowth.Items.Add("1.45");
+        cbGrowth.Items.Add("1.50");
         GlobalVariables.selectComboValue(cbGrowth, "1.05");
         this.lstTables = new ObservableCollection<string>();
         this.lstTarget = new ObservableCollection<OnstageRecord>();
@@ -67,7 +67,7 @@ public partial class ExaGroupLoaderWindow : Window
         // untouched and only the caller decides whether to copy the edited list back.
         foreach (OnstageRecord p in this.step.onstageRecordList)
             this.lstTarget.Add(p.clone());
-        this.listTargetTables.ItemsSource = (System.Collections.IEnumerable)this.lstTarget;
+        this.listTargetTables.ItemsSource = this.lstTarget;
         if (!GlobalVariables.isNullOrEmpty(this.step.agentArg.getArgValue("parts")))
             GlobalVariables.selectComboValue(this.cbParts, this.step.agentArg.getArgValue("parts"));
         if (!GlobalVariables.isNullOrEmpty(this.step.agentArg.getArgValue("growth")))
@@ -92,7 +92,7 @@ public partial class ExaGroupLoaderWindow : Window
         this.tbSourceSchema.Text = "";
         this.lstTables.Clear();
         this.lstTarget.Clear();
-        this.listTargetTables.ItemsSource = (System.Collections.IEnumerable)this.lstTarget;
+        this.listTargetTables.ItemsSource = this.lstTarget;
     }
 
     /// <summary>
@@ -107,9 +107,9 @@ public partial class ExaGroupLoaderWindow : Window
             if (this.tbSourceSchema.Text.Length > 0)
             {
                 this.lstTables.Clear();
-                foreach (string tableName in MaestroService.MaestroServerRPC.client.getOnstageTableNames(MaestroService.MaestroServerRPC.TOKEN, MaestroService.MaestroServerRPC.MUSER, GlobalVariables.getSelectedComboValue((ComboBox)this.cbSourceConnection), this.tbSourceCatalog.Text, this.tbSourceSchema.Text))
+                foreach (string tableName in MaestroService.MaestroServerRPC.client.getOnstageTableNames(MaestroService.MaestroServerRPC.TOKEN, MaestroService.MaestroServerRPC.MUSER, GlobalVariables.getSelectedComboValue(this.cbSourceConnection), this.tbSourceCatalog.Text, this.tbSourceSchema.Text))
                     this.lstTables.Add(tableName);
-                this.listSourceTables.ItemsSource = (System.Collections.IEnumerable)this.lstTables;
+                this.listSourceTables.ItemsSource = this.lstTables;
                 // Reloading the source tables drops all current mappings, which includes the
                 // records restored from the step when the constructor calls this method.
                 this.lstTarget.Clear();
@@ -147,7 +147,7 @@ public partial class ExaGroupLoaderWindow : Window
         }
 
         tbSearch.Text = "";
-        TbSearch_TextChanged((object)null, (TextChangedEventArgs)null);
+        TbSearch_TextChanged(null, null);
         bool flag = true;
         foreach (OnstageRecord onstageRecord in this.lstTarget)
         {
@@ -158,7 +158,7 @@ public partial class ExaGroupLoaderWindow : Window
         {
             // On a failed record check, the metadata refresh fills key and watermark lists for
             // records that have none yet, so the user can pick columns before saving again.
-            BtnRefreshMetaData_Click((object)null, null);
+            BtnRefreshMetaData_Click(null, null);
             MessageBox.Show("Invalid or missing watermark or key columns", "Error");
             return false;
         }
@@ -180,7 +180,7 @@ public partial class ExaGroupLoaderWindow : Window
         try
         {
             string lower = this.tbSearch.Text.ToLower();
-            this.listSourceTables.ItemsSource = (System.Collections.IEnumerable)System.Linq.Enumerable.Select(System.Linq.Enumerable.Where(System.Linq.Enumerable.Select(this.lstTables, str => new
+            this.listSourceTables.ItemsSource = System.Linq.Enumerable.Select(System.Linq.Enumerable.Where(System.Linq.Enumerable.Select(this.lstTables, str => new
             {
                 item_name = str,
                 str = str
@@ -192,7 +192,7 @@ public partial class ExaGroupLoaderWindow : Window
         try
         {
             string lower = this.tbSearch.Text.ToLower();
-            this.listTargetTables.ItemsSource = (System.Collections.IEnumerable)System.Linq.Enumerable.Select(System.Linq.Enumerable.Where(System.Linq.Enumerable.Select(this.lstTarget, OnstageRecord => new
+            this.listTargetTables.ItemsSource = System.Linq.Enumerable.Select(System.Linq.Enumerable.Where(System.Linq.Enumerable.Select(this.lstTarget, OnstageRecord => new
             {
                 item_name = OnstageRecord,
                 OnstageRecord = OnstageRecord
@@ -221,7 +221,7 @@ public partial class ExaGroupLoaderWindow : Window
             // source table is selected.
             if (this.listSourceTables.SelectedItems.Count <= 0)
                 return;
-            foreach (string selectedItem in (System.Collections.IEnumerable)this.listSourceTables.SelectedItems)
+            foreach (string selectedItem in this.listSourceTables.SelectedItems)
                 this.addTable(selectedItem);
         }
     }
@@ -254,7 +254,7 @@ public partial class ExaGroupLoaderWindow : Window
             OnstageRecord onstageRecord = new OnstageRecord(sourceObject, targetObject.ToUpper(), "");
             this.lstTarget.Add(onstageRecord);
         }
-        this.listTargetTables.ItemsSource = (System.Collections.IEnumerable)this.lstTarget;
+        this.listTargetTables.ItemsSource = this.lstTarget;
     }
 
     private bool isTableMapped(string table_name)
@@ -272,17 +272,17 @@ public partial class ExaGroupLoaderWindow : Window
     private void BtnClear_Click(object sender, RoutedEventArgs e)
     {
         this.lstTarget.Clear();
-        this.listTargetTables.ItemsSource = (System.Collections.IEnumerable)this.lstTarget;
+        this.listTargetTables.ItemsSource = this.lstTarget;
     }
 
     private void BtnDelete_Click(object sender, RoutedEventArgs e)
     {
         var list = new List<OnstageRecord>();
-        foreach (OnstageRecord selectedItem in (System.Collections.IEnumerable)this.listTargetTables.SelectedItems)
+        foreach (OnstageRecord selectedItem in this.listTargetTables.SelectedItems)
             list.Add(selectedItem);
         foreach (OnstageRecord obj in list)
             this.lstTarget.Remove(obj);
-        this.listTargetTables.ItemsSource = (System.Collections.IEnumerable)this.lstTarget;
+        this.listTargetTables.ItemsSource = this.lstTarget;
     }
 
     private string quote(string str)
@@ -298,8 +298,8 @@ public partial class ExaGroupLoaderWindow : Window
     {
         if (cbSourceConnection.SelectedIndex >= 0)
         {
-            GeneralWindow.SchemaBrowser schemaBrowser = new GeneralWindow.SchemaBrowser("onstage", GlobalVariables.getSelectedComboValue((ComboBox)this.cbSourceConnection), 3);
-            schemaBrowser.Owner = (Window)this;
+            GeneralWindow.SchemaBrowser schemaBrowser = new GeneralWindow.SchemaBrowser("onstage", GlobalVariables.getSelectedComboValue(this.cbSourceConnection), 3);
+            schemaBrowser.Owner = this;
             schemaBrowser.ShowDialog();
             if (schemaBrowser.okPressed)
             {
@@ -318,7 +318,7 @@ public partial class ExaGroupLoaderWindow : Window
     private void BtnBrowseTarget_Click(object sender, RoutedEventArgs e)
     {
         GeneralWindow.SchemaBrowser schemaBrowser = new GeneralWindow.SchemaBrowser(this.step.getJobType(), this.step.getJobWindow().getPlatformConnectionId((StepItem)this.step), 3);
-        schemaBrowser.Owner = (Window)this;
+        schemaBrowser.Owner = this;
         schemaBrowser.ShowDialog();
         if (schemaBrowser.okPressed)
         {
@@ -349,7 +349,7 @@ public partial class ExaGroupLoaderWindow : Window
                     GlobalVariables.CURSOR_BUSY();
                     keyColumns.Clear();
                     watermarkColumns.Clear();
-                    foreach (SmartColumn smartColumn in GlobalVariables.getOnstageIntegratorColumnNamesFromTableTemplate(this.step.getJobType(), GlobalVariables.getSelectedComboValue((ComboBox)this.cbSourceConnection), this.tbSourceCatalog.Text.Trim(), this.tbSourceSchema.Text.Trim(), (onstageRecord.grpName).Header.ToString(), "SELECT * FROM $TARGET $LIMIT_EXPRESSION"))
+                    foreach (SmartColumn smartColumn in GlobalVariables.getOnstageIntegratorColumnNamesFromTableTemplate(this.step.getJobType(), GlobalVariables.getSelectedComboValue(this.cbSourceConnection), this.tbSourceCatalog.Text.Trim(), this.tbSourceSchema.Text.Trim(), (onstageRecord.grpName).Header.ToString(), "SELECT * FROM $TARGET $LIMIT_EXPRESSION"))
                     {
                         // The first TIMESTAMP column becomes the default watermark, but only when
                         // the watermark field is still empty.
