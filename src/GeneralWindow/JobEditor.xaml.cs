@@ -2455,7 +2455,7 @@ namespace BRALEVAN.GeneralWindow
 
 
             // Font sizes 8 to 40.
-            for (int s = 8; s <= 40; s++) cbFontSize.Items.Add(s.ToString() + "");
+            for (int s = 8; s <= 40; s++) cbFontSize.Items.Add(s.ToString());
 
             try
             {

@@ -97,7 +97,7 @@ namespace BRALEVAN.GeneralWindow
                     // example, "select * from $TARGET limit $LIMIT" with ROWLIMIT 1000 becomes
                     // "select * from <target> limit 1000".
                     this.tbQuery.Text = step1.step.getJobWindow().configArg.getArgValue("$QUERY_PREVIEW_CACHE") ?? "";
-                    this.tbQuery.Text = this.tbQuery.Text.Replace("$LIMIT", ROWLIMIT.ToString() ?? "");
+                    this.tbQuery.Text = this.tbQuery.Text.Replace("$LIMIT", ROWLIMIT.ToString());
 
                     connection = step1.step.getPlatformID();
                     database = step1.tbDatabase.Text;
@@ -153,7 +153,7 @@ namespace BRALEVAN.GeneralWindow
                 {
 
                     this.tbQuery.Text = ((UserControls.StepItem)step).getJobWindow().configArg.getArgValue("$QUERY_PREVIEW_CACHE") ?? "";
-                    this.tbQuery.Text = this.tbQuery.Text.Replace("$LIMIT", ROWLIMIT.ToString() ?? "");
+                    this.tbQuery.Text = this.tbQuery.Text.Replace("$LIMIT", ROWLIMIT.ToString());
 
                     // These steps use the StepItem's job-window template with a two-part target.
                     // If a step matched both types, the MppTable values would win because that

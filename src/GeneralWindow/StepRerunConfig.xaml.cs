@@ -18,8 +18,8 @@ public partial class StepRerunConfig : Window
         GlobalVariables.setNumberRule(tbSleepSeconds);
         checkAutoRestart.IsChecked = step.isAutoRerun;
         labelStepName.Content = step.itemName.Text;
-        tbRestartCount.Text = step.rMaxRunCount.ToString() ?? "";
-        tbSleepSeconds.Text = step.rInterval.ToString() ?? "";
+        tbRestartCount.Text = step.rMaxRunCount.ToString();
+        tbSleepSeconds.Text = step.rInterval.ToString();
         imgStep.Source = GlobalVariables.getStepImage(step.getStepType()).ImageSource;
     }
 

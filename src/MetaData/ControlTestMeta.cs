@@ -70,8 +70,7 @@ namespace BRALEVAN.MetaData
         /// </summary>
         public ControlTestMeta clone()
         {
-            ControlTestMeta ctm = new ControlTestMeta(this.meta_64);
-            return ctm;
+            return new ControlTestMeta(this.meta_64);
         }
 
         public UserControls.ControlTestRow getControlTestRow()

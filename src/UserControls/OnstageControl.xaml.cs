@@ -27,8 +27,7 @@ namespace BRALEVAN.UserControls
         /// </summary>
         public OnstageControl clone()
         {
-            OnstageControl result = new OnstageControl(connectionName, connectionID);
-            return result;
+            return new OnstageControl(connectionName, connectionID);
         }
 
         public Boolean isConnectionId(string connection_id)

@@ -59,7 +59,7 @@ public partial class Onstage2Window : Window
         checkView.IsChecked = step.isView;
         // The step stores maxThreads as a number, so it is matched by its text against the items
         // 1, 2, 4, 6 and 8 added above.
-        GlobalVariables.selectComboValue(cbMaxThreads, step.maxThreads.ToString() ?? "");
+        GlobalVariables.selectComboValue(cbMaxThreads, step.maxThreads.ToString());
         tbTemplate.Text = step.queryTemplate;
 
         foreach (string s in step.whereConditionList)
@@ -174,16 +174,16 @@ public partial class Onstage2Window : Window
             schemaWindow.ShowDialog();
             if (schemaWindow.okPressed)
             {
-                tbDatabase.Text = (string)schemaWindow.catalogObject.catalogValue;
-                tbSchema.Text = (string)schemaWindow.catalogObject.schemaValue;
+                tbDatabase.Text = schemaWindow.catalogObject.catalogValue;
+                tbSchema.Text = schemaWindow.catalogObject.schemaValue;
                 // The browser fills either tableValue or viewValue, depending on the view flag.
                 if (checkView.IsChecked == false)
                 {
-                    tbTable.Text = (string)schemaWindow.catalogObject.tableValue;
+                    tbTable.Text = schemaWindow.catalogObject.tableValue;
                 }
                 else
                 {
-                    tbTable.Text = (string)schemaWindow.catalogObject.viewValue;
+                    tbTable.Text = schemaWindow.catalogObject.viewValue;
                 }
 
                 container.lbColumns.Clear();

@@ -106,7 +106,7 @@ namespace BRALEVAN.Steps.CommonTransform
 			// Element order differs from the read order; reading is by name, so the order is not
 			// significant.
 			stepDetailNode.AppendChild(doc.CreateElement("queryTemplate")).InnerText = queryTemplate;
-			stepDetailNode.AppendChild(doc.CreateElement("maxThreads")).InnerText = maxThreads.ToString() ?? "";
+			stepDetailNode.AppendChild(doc.CreateElement("maxThreads")).InnerText = maxThreads.ToString();
 			stepDetailNode.AppendChild(doc.CreateElement("connectionName")).InnerText = connectionName;
 			stepDetailNode.AppendChild(doc.CreateElement("catalogName")).InnerText = catalogName;
 			stepDetailNode.AppendChild(doc.CreateElement("schemaName")).InnerText = schemaName;

@@ -95,7 +95,7 @@ namespace BRALEVAN.Steps.CommonTransform
 			}
 			// Writes the same elements as Onstage, so the two step types share one XML format.
 			stepDetailNode.AppendChild(doc.CreateElement("queryTemplate")).InnerText = queryTemplate;
-			stepDetailNode.AppendChild(doc.CreateElement("maxThreads")).InnerText = maxThreads.ToString() ?? "";
+			stepDetailNode.AppendChild(doc.CreateElement("maxThreads")).InnerText = maxThreads.ToString();
 			stepDetailNode.AppendChild(doc.CreateElement("connectionName")).InnerText = connectionName;
 			stepDetailNode.AppendChild(doc.CreateElement("catalogName")).InnerText = catalogName;
 			stepDetailNode.AppendChild(doc.CreateElement("schemaName")).InnerText = schemaName;

@@ -222,8 +222,7 @@ namespace BRALEVAN.Steps.Pipeline
                     value = value + "\n  ," + getSelectAliasExpr(item.tbColumnName.Text);
                 }
             }
-            string value2 = sqlTemplate.Replace("$COLUMNS", value);
-            return value2;
+            return sqlTemplate.Replace("$COLUMNS", value);
         }
 
         /// <summary>

@@ -264,10 +264,10 @@ namespace BRALEVAN.Steps.Pipeline
             agentArg.addArg("target.exists", checkExistingTable.IsChecked.GetValueOrDefault().ToString());
             agentArg.addArg("keep.temp", checkKeepTransient.IsChecked.GetValueOrDefault().ToString());
             agentArg.addArg("delta.watermark.query", tbDeltaWatermarkQuery.Text);
-            agentArg.addArg("is.partition", checkPartitionBy.IsChecked.GetValueOrDefault().ToString() ?? "");
-            agentArg.addArg("is.scan.expression", checkScanExpression.IsChecked.GetValueOrDefault().ToString() ?? "");
-            agentArg.addArg("is.vacuum", checkRunVacuum.IsChecked.GetValueOrDefault().ToString() ?? "");
-            agentArg.addArg("is.optimize", checkRunOptimize.IsChecked.GetValueOrDefault().ToString() ?? "");
+            agentArg.addArg("is.partition", checkPartitionBy.IsChecked.GetValueOrDefault().ToString());
+            agentArg.addArg("is.scan.expression", checkScanExpression.IsChecked.GetValueOrDefault().ToString());
+            agentArg.addArg("is.vacuum", checkRunVacuum.IsChecked.GetValueOrDefault().ToString());
+            agentArg.addArg("is.optimize", checkRunOptimize.IsChecked.GetValueOrDefault().ToString());
             agentArg.addArg("partition.columns", tbPartitionColumns.Text);
             agentArg.addArg("scan.expression", tbScanExpression.Text);
 

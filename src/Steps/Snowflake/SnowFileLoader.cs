@@ -70,10 +70,10 @@ namespace BRALEVAN.Steps.Snowflake
             stepDetailNode.AppendChild(doc.CreateElement("isDeleteLocalFile")).InnerText = isDeleteLocalFile.ToString();
             // A null localDir or localFilePattern, as on a step that was never configured, is
             // written as an empty element and reads back as an empty string.
-            stepDetailNode.AppendChild(doc.CreateElement("localDir")).InnerText = (String)localDir;
-            stepDetailNode.AppendChild(doc.CreateElement("localFilePattern")).InnerText = (String)localFilePattern;
-            stepDetailNode.AppendChild(doc.CreateElement("stageName")).InnerText = (String)stageName;
-            stepDetailNode.AppendChild(doc.CreateElement("formatName")).InnerText = (String)formatName;
+            stepDetailNode.AppendChild(doc.CreateElement("localDir")).InnerText = localDir;
+            stepDetailNode.AppendChild(doc.CreateElement("localFilePattern")).InnerText = localFilePattern;
+            stepDetailNode.AppendChild(doc.CreateElement("stageName")).InnerText = stageName;
+            stepDetailNode.AppendChild(doc.CreateElement("formatName")).InnerText = formatName;
             stepDetailNode.AppendChild(doc.CreateElement("isAutoWatermark")).InnerText = isAutoWatermark.ToString();
         }
 
