@@ -205,12 +205,12 @@ namespace BRALEVAN.UserControls
 
         private void btnRefresh_MouseEnter(object sender, MouseEventArgs e)
         {
-            btnRefresh.BorderThickness = new Thickness(1);
+            btnRefresh.BorderThickness = GlobalVariables.thickness1;
         }
 
         private void btnRefresh_MouseLeave(object sender, MouseEventArgs e)
         {
-            btnRefresh.BorderThickness = new Thickness(0);
+            btnRefresh.BorderThickness = GlobalVariables.thickness0;
         }
     }
 }

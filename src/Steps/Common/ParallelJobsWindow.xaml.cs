@@ -41,7 +41,7 @@ namespace BRALEVAN.Steps.Common
                 TextBox lbi = new TextBox();
                 lbi.Background = Brushes.Transparent;
                 lbi.IsReadOnly = true;
-                lbi.BorderThickness = new Thickness(0);
+                lbi.BorderThickness = GlobalVariables.thickness0;
                 lbi.Text = server;
                 lbi.Focusable = false;
                 this.listWorkflow.Items.Add(lbi);
@@ -139,7 +139,7 @@ namespace BRALEVAN.Steps.Common
                             TextBox lbi = new TextBox();
                             lbi.Background = Brushes.Transparent;
                             lbi.IsReadOnly = true;
-                            lbi.BorderThickness = new Thickness(0);
+                            lbi.BorderThickness = GlobalVariables.thickness0;
                             lbi.Text = data;
                             lbi.Focusable = false;
                             this.listWorkflow.Items.Add(lbi);
