@@ -37,8 +37,8 @@ namespace BRALEVAN.Steps.SQLWarehouse
             foreach (ColumnMeta col in step.outputColumns)
                 container.add(col.getSmartColumn());
 
-            // The Onstage transit columns are appended after the saved ones, so reopening the
-            // dialog can list a column twice.
+            // The Onstage transit columns are appended after the saved ones; container.add skips
+            // a column that is already listed, so reopening the dialog lists each column once.
             if (onstageStep != null)
             {
                 //onstageselected
