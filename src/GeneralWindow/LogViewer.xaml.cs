@@ -22,8 +22,7 @@ namespace BRALEVAN.GeneralWindow
     public partial class LogViewer : Window
     {
         
-        public static ObservableCollection<LogWorkflow> lstWorkflowItems;
-        private ObservableCollection<LogWorkflow> ownWorkflowItems;
+        public ObservableCollection<LogWorkflow> lstWorkflowItems;
         public string wfName;
         public LogViewer()
         {
@@ -101,7 +100,6 @@ namespace BRALEVAN.GeneralWindow
             // The source is assigned even after a query error, so the list shows whatever was
             // loaded before the failure.
             listWorkflow.ItemsSource = lstWorkflowItems;
-            ownWorkflowItems = lstWorkflowItems;
         }
 
         public bool isSelectedWorkflow(string workflow_name)
@@ -383,9 +381,9 @@ namespace BRALEVAN.GeneralWindow
                 // The match is a case-insensitive substring test. An empty search matches every
                 // workflow, which restores the full list.
                 string filterValue = tbSearch.Text.ToLower();
-                var filteredItems = ownWorkflowItems.Select(LogWorkflow => new { LogWorkflow = LogWorkflow, item_name = LogWorkflow.tbBatchName.Text.ToLower() }).Where(a => a.item_name.Contains(filterValue)).Select(a => a.LogWorkflow);
-                // ItemsSource becomes a query over this window's own workflow list rather than the
-                // collection itself.
+                var filteredItems = lstWorkflowItems.Select(LogWorkflow => new { LogWorkflow = LogWorkflow, item_name = LogWorkflow.tbBatchName.Text.ToLower() }).Where(a => a.item_name.Contains(filterValue)).Select(a => a.LogWorkflow);
+                // ItemsSource becomes a query over lstWorkflowItems rather than the collection
+                // itself.
                 listWorkflow.ItemsSource = filteredItems;
             }
             catch { }
