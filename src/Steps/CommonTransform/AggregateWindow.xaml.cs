@@ -208,19 +208,10 @@ namespace BRALEVAN.Steps.CommonTransform
         private void tbSearch_TextChanged(object sender, TextChangedEventArgs e)
         {
             String key = tbSearch.Text.Trim().ToLower();
-            var filteredItems = lstAggregateItems.Select(AggregateColumnMetaUI => new
-            {
-                AggregateColumnMetaUI,
-                item_name = AggregateColumnMetaUI.tbInputColumn.Text.ToLower()
-            })
-            .Where(a => a.item_name.Contains(key))
-            .Select(a => a.AggregateColumnMetaUI);
-
             // The list box stays bound to lstAggregateItems and only its view is filtered, while
             // check() and the caller still go through the full list, including hidden rows.
-            lbAggregates.ItemsSource = lstAggregateItems;
             CollectionViewSource.GetDefaultView(lstAggregateItems).Filter =
-                o => filteredItems.Contains((AggregateColumnMetaUI)o);
+                o => ((AggregateColumnMetaUI)o).tbInputColumn.Text.ToLower().Contains(key);
         }
     }
 }
