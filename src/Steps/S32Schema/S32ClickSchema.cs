@@ -126,8 +126,6 @@ public class S32ClickSchema : StepItem
             S32ClickSchemaWindow win = new S32ClickSchemaWindow(this);
             win.Owner = this.getOwner();
             win.ShowDialog();
-            // Loader threads are not copied back from the dialog, so the stored value stays
-            // unchanged.
             if (win.okPressed)
             {
                 this.connection = GlobalVariables.getSelectedComboValue(win.cbConnection);
@@ -143,6 +141,7 @@ public class S32ClickSchema : StepItem
                 }
                 this.isSymlinkView = win.checkSymlinkView.IsChecked.GetValueOrDefault();
                 this.cliConnection = GlobalVariables.getSelectedComboValue(win.cbCliConnection);
+                this.loaderThreads = GlobalVariables.getSelectedComboValue(win.cbThreads);
             }
             // The dialog only hides on OK or Cancel, which keeps its controls readable here; it is
             // closed only after the values are copied.

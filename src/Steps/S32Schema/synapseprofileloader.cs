@@ -119,8 +119,7 @@ namespace BRALEVAN.Steps.S32Schema
         }
 
         /// <summary>
-        /// Lists only connections that use the named driver jar. Fields change only on OK, and
-        /// loaderThreads is never changed here, so it keeps its loaded or default value.
+        /// Lists only connections that use the named driver jar. Fields change only on OK.
         /// </summary>
         public override void showInterface(object sender, EventArgs e)
         {
@@ -158,6 +157,7 @@ namespace BRALEVAN.Steps.S32Schema
                     isSymlinkView = window.checkSymlinkView.IsChecked == true;
                     // Read from the dialog's CLI connection combo box when OK is pressed.
                     cliConnection = getSelectedComboValue(window.cbCliConnection);
+                    loaderThreads = getSelectedComboValue(window.cbThreads);
                 }
 
                 window.Close();
