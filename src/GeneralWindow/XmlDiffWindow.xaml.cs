@@ -69,8 +69,7 @@ namespace BRALEVAN.GeneralWindow
             int i = 0;
             while (i < rows.Count)
             {
-                // Only rows present on both sides and unchanged fold. Lone additions and deletions
-                // are never collapsed, even though their changed flag is false.
+                // Only rows present on both sides and unchanged fold.
                 if (rows[i].hasLeft && rows[i].hasRight && !rows[i].changed)
                 {
                     // Consumes the whole run, so any number of unchanged lines, even one, becomes
@@ -198,9 +197,9 @@ namespace BRALEVAN.GeneralWindow
                     var row = new Row();
                     if (k < dels.Count) { row.left = dels[k]; row.hasLeft = true; }
                     if (k < adds.Count) { row.right = adds[k]; row.hasRight = true; }
-                    // Only a paired row counts as changed. Unpaired rows stay unchanged and are
-                    // told apart by a missing side.
-                    row.changed = row.hasLeft && row.hasRight;
+                    // Every row of a hunk counts as changed, paired or not; an unpaired row also
+                    // has a missing side.
+                    row.changed = true;
                     rows.Add(row);
                 }
                 dels.Clear();
