@@ -307,7 +307,8 @@ namespace BRALEVAN.GeneralWindow
             // applies run within the same second, both backups land in one file, one after the
             // other, instead of overwriting each other.
             string backupCommand = $"crontab -l >> {backupFile}";
-            string cmd = $"crontab {tempFile}";
+            // The marker is printed only when crontab accepts the file, so a failed install shows.
+            string cmd = $"crontab {tempFile} && echo MAESTRO_CRONTAB_INSTALLED";
             string cmdDone = $"rm -f {tempFile}";
 
             // An empty list is refused, so Apply cannot strip every managed job. Removing the last
@@ -371,19 +372,24 @@ namespace BRALEVAN.GeneralWindow
                 }
 
                 // Order matters: the new content is already in the temp file, the old crontab is
-                // backed up next, and only then is the crontab replaced. The return values of
-                // these shell calls are not checked.
+                // backed up next, and only then is the crontab replaced. The backup's result is
+                // not checked, because crontab -l fails when the user has no crontab yet.
                 MaestroServerRPC.client.runLocalShell(MaestroServerRPC.TOKEN,
                                                       MaestroServerRPC.MUSER,
                                                       backupCommand);
 
-                MaestroServerRPC.client.runLocalShell(MaestroServerRPC.TOKEN,
+                string[] installed = MaestroServerRPC.client.runLocalShell(MaestroServerRPC.TOKEN,
                                                       MaestroServerRPC.MUSER,
                                                       cmd);
 
                 MaestroServerRPC.client.runLocalShell(MaestroServerRPC.TOKEN,
                                                       MaestroServerRPC.MUSER,
                                                       cmdDone);
+                if (installed == null || !installed.Any(line => line.Contains("MAESTRO_CRONTAB_INSTALLED")))
+                {
+                    MessageBox.Show("Server crontab was not replaced..", "Error");
+                    return false;
+                }
                 MessageBox.Show("Server crontab data updated..\n\nAdditionally you can also verify the changes by executing command [crontab -l] on Bralevan Server", "Info");
 
                 // Runs only after the crontab was replaced. Single quotes are doubled so names and
