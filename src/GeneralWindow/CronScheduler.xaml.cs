@@ -379,8 +379,8 @@ namespace BRALEVAN.GeneralWindow
                                                       backupCommand);
 
                 string[] installed = MaestroServerRPC.client.runLocalShell(MaestroServerRPC.TOKEN,
-                                                      MaestroServerRPC.MUSER,
-                                                      cmd);
+                                                                           MaestroServerRPC.MUSER,
+                                                                           cmd);
 
                 MaestroServerRPC.client.runLocalShell(MaestroServerRPC.TOKEN,
                                                       MaestroServerRPC.MUSER,
